@@ -159,7 +159,6 @@ namespace LanmeVo
                 sql_command.CommandText = "VACUUM";
                 sql_command.ExecuteNonQuery();
                 sql_connection.Close();
-                sql_connection.Dispose();
             }           
 
             frmWarten.Dispose();
@@ -373,7 +372,6 @@ namespace LanmeVo
             finally
             {
                 sql_connection.Close();
-                sql_connection.Dispose();
             }
 
             //neue Tabellen anlegen

@@ -18,31 +18,11 @@ using ValneNix;
 
 using ZedGraph;
 
-using UpdateInfoSpace;
-using KundenDatenbank;
+using UpdateInfo;
+using Kundenverwaltung;
 
 namespace LanmeVo {
 	public partial class Form1 : Form {
-
-		/// <summary>
-		/// This is a value type, so each Tag holds its own boxed copy. Changing a copy changes no
-		/// other node.
-		/// </summary>
-		struct CustomerID {
-			public int Id;
-			public string CustomerName;
-			public string CustomerNumber;
-			public string Kundenvorname;
-			public string KundenAdresse;
-			public string KundenPLZ;
-			public string KundenOrt;
-			public string KundenLand;
-			public string KundenTel;
-			public string KundenFax;
-			public string KundenEmail;
-			public string KundenWebsite;
-			public string KundenMessung;
-		}
 
 #region Kunden Baumansicht
 

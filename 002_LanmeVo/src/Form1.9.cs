@@ -16,7 +16,7 @@ using Microsoft.Win32;
 
 using System.Data.SQLite;
 
-using Elnero;
+using ValneNix;
 
 namespace LanmeVo
 {

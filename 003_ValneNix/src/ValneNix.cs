@@ -885,6 +885,37 @@ namespace ValneNix
             return DeviceList;
         }
 
+        private unsafe bool ListUnopenDevices()
+        {
+            try
+            {
+                UInt32 numDevs = 0;
+                if (FT_ListDevices(&numDevs, null, FT_LIST_NUMBER_ONLY) != FT_STATUS.FT_OK)
+                {
+                    return false;
+                }
+                DeviceList = new string[numDevs];
+                byte[] sDevName = new byte[64];
+                for (UInt32 i = 0; i < numDevs; i++)
+                {
+                    fixed (byte* pBuf = sDevName)
+                    {
+                        if (FT_ListDevices(i, pBuf, FT_LIST_BY_INDEX | FT_OPEN_BY_DESCRIPTION) != FT_STATUS.FT_OK)
+                        {
+                            return false;
+                        }
+                    }
+                    DeviceList[i] = Encoding.ASCII.GetString(sDevName).Split('\0')[0];
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                // Driver absent
+                return false;
+            }
+        }
+
         public void PurgeBuffer()
         {
             FT_Purge(m_hPort, FT_PURGE_RX | FT_PURGE_TX);
