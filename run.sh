@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Builds LanmeVo and starts it under Mono in the folder run/, joined to the logger stand-in on COM3.
+# Usage: ./run.sh [CDL210|LOG220|KM410] [recording file, default stubs/<type>.txt]
+set -e
+repo=$(cd "$(dirname "$0")" && pwd)
+type=${1:-CDL210}
+recording=$(realpath "${2:-$repo/stubs/${type,,}.txt}")
+dotnet build -v q -nologo "$repo/002_LanmeVo/src/LanmeVo.csproj" >/dev/null
+mkdir -p "$repo/run" && cd "$repo/run"
+gcc -shared -fPIC -o libmodemlines.so "$repo/stubs/modemlines.c" -ldl
+socat PTY,link=COM3,raw,echo=0 "EXEC:python3 $repo/stubs/logger.py $type $recording" &
+trap 'kill $(jobs -p) 2>/dev/null' EXIT
+sleep 1
+LD_PRELOAD=$PWD/libmodemlines.so MONO_IOMAP=all mono "$repo/002_LanmeVo/src/bin/Debug/net48/LanmeVo.exe"
