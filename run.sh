@@ -11,4 +11,7 @@ gcc -shared -fPIC -o libmodemlines.so "$repo/stubs/modemlines.c" -ldl
 socat PTY,link=COM3,raw,echo=0 "EXEC:python3 $repo/stubs/logger.py $type $recording" &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 sleep 1
-LD_PRELOAD=$PWD/libmodemlines.so MONO_IOMAP=all mono "$repo/002_LanmeVo/src/bin/Debug/net48/LanmeVo.exe"
+exe=$repo/002_LanmeVo/src/bin/Debug/net48/LanmeVo.exe
+LD_PRELOAD=$PWD/libmodemlines.so MONO_IOMAP=all mono "$exe"
+# A language change restarts the program in a new process.
+while pgrep -f "$exe" >/dev/null; do sleep 1; done
