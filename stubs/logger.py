@@ -105,6 +105,7 @@ def frame(f):
 
 
 bps = 1920 if typ == 'KM410' else 960  # bytes per second of the line (19200 / 9600 Bd)
+print(typ, 'ready, %d points' % len(pts), file=sys.stderr)
 buf, last, tdump, tline = b'', 0, 0, 0
 while True:
     t = time.time()

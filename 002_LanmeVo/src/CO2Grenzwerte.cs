@@ -62,6 +62,7 @@ namespace LanmeVo
             // Any other stored value leaves the designer default, radioButton1, checked.
             if(CO2GW_Richtlinie == 1) radioButton1.Checked = true;
             else if(CO2GW_Richtlinie == 2) radioButton2.Checked = true;
+            radioButton_CheckedChanged(this, EventArgs.Empty);
         }
 
         /// <summary>

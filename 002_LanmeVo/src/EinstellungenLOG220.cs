@@ -244,7 +244,7 @@ namespace LanmeVo
                     label_Alarm_Min_Einheit.Text = "°F";
                     label_Alarm_Max_Einheit.Text = "°F";
                     numericUpDown_Alarm_Min.Minimum = -40;
-                    numericUpDown_Alarm_Max.Maximum = 100;                    
+                    numericUpDown_Alarm_Max.Maximum = 212;
                     numericUpDown_Alarm_Min.Value = (decimal)Celsius2Fahrenheit(Temp_EinstellungenLOG220_Alarm_TL_int_MIN);
                     numericUpDown_Alarm_Max.Value = (decimal)Celsius2Fahrenheit(Temp_EinstellungenLOG220_Alarm_TL_int_MAX);
                 }
@@ -254,7 +254,7 @@ namespace LanmeVo
                         label_Alarm_Min_Einheit.Text = "°F";
                         label_Alarm_Max_Einheit.Text = "°F";
                         numericUpDown_Alarm_Min.Minimum = -40;
-                        numericUpDown_Alarm_Max.Maximum = 100;
+                        numericUpDown_Alarm_Max.Maximum = 212;
                         numericUpDown_Alarm_Min.Value = (decimal)Celsius2Fahrenheit(Temp_EinstellungenLOG220_Alarm_TL_ext_MIN);
                         numericUpDown_Alarm_Max.Value = (decimal)Celsius2Fahrenheit(Temp_EinstellungenLOG220_Alarm_TL_ext_MAX);
                     }
@@ -279,14 +279,24 @@ namespace LanmeVo
       
         private Double Celsius2Fahrenheit(Double Temperatur)
         {
+            Temperatur = Math.Round((Temperatur * 1.8) + 32,1);
+            return Temperatur;
+        }
+
+        private Double Fahrenheit2Celsius(Double Temperatur)
+        {
             Temperatur = Math.Round(((Temperatur - 32) / 1.8),1);
             return Temperatur;
         }
 
-        private Double Fahrenheit2Celsius(Double Temperatur) // nicht aktiv
+        /// <summary>
+        /// A temperature limit in °C, the unit it is stored in, from a spinner that shows °F when
+        /// Fahrenheit is chosen.
+        /// </summary>
+        private Double Celsius(NumericUpDown Spinner)
         {
-            Temperatur = Math.Round((Temperatur * 1.8) + 32,1);
-            return Temperatur;
+            if (radioButton_Celsius.Checked) return (double)Spinner.Value;
+            return Fahrenheit2Celsius((double)Spinner.Value);
         }
         #endregion
 
@@ -537,13 +547,13 @@ namespace LanmeVo
         {
             if (Starting_EinstellungenLOG220_Alarm_Kanal == 0)
             {
-                Temp_EinstellungenLOG220_Alarm_TL_int_MIN = (double)numericUpDown_Alarm_Min.Value;
-                Temp_EinstellungenLOG220_Alarm_TL_int_MAX = (double)numericUpDown_Alarm_Max.Value;
+                Temp_EinstellungenLOG220_Alarm_TL_int_MIN = Celsius(numericUpDown_Alarm_Min);
+                Temp_EinstellungenLOG220_Alarm_TL_int_MAX = Celsius(numericUpDown_Alarm_Max);
             } else
                 if (Starting_EinstellungenLOG220_Alarm_Kanal == 1)
                 {
-                    Temp_EinstellungenLOG220_Alarm_TL_ext_MIN = (double)numericUpDown_Alarm_Min.Value;
-                    Temp_EinstellungenLOG220_Alarm_TL_ext_MAX = (double)numericUpDown_Alarm_Max.Value;
+                    Temp_EinstellungenLOG220_Alarm_TL_ext_MIN = Celsius(numericUpDown_Alarm_Min);
+                    Temp_EinstellungenLOG220_Alarm_TL_ext_MAX = Celsius(numericUpDown_Alarm_Max);
                 } else
                     if (Starting_EinstellungenLOG220_Alarm_Kanal == 2)
                     {
@@ -557,14 +567,14 @@ namespace LanmeVo
         {
             if (Starting_EinstellungenLOG220_Alarm_Kanal == 0)
             {
-                Temp_EinstellungenLOG220_Alarm_TL_int_MIN = (double)numericUpDown_Alarm_Min.Value;
-                Temp_EinstellungenLOG220_Alarm_TL_int_MAX = (double)numericUpDown_Alarm_Max.Value;
+                Temp_EinstellungenLOG220_Alarm_TL_int_MIN = Celsius(numericUpDown_Alarm_Min);
+                Temp_EinstellungenLOG220_Alarm_TL_int_MAX = Celsius(numericUpDown_Alarm_Max);
             }
             else
                 if (Starting_EinstellungenLOG220_Alarm_Kanal == 1)
                 {
-                    Temp_EinstellungenLOG220_Alarm_TL_ext_MIN = (double)numericUpDown_Alarm_Min.Value;
-                    Temp_EinstellungenLOG220_Alarm_TL_ext_MAX = (double)numericUpDown_Alarm_Max.Value;
+                    Temp_EinstellungenLOG220_Alarm_TL_ext_MIN = Celsius(numericUpDown_Alarm_Min);
+                    Temp_EinstellungenLOG220_Alarm_TL_ext_MAX = Celsius(numericUpDown_Alarm_Max);
                 }
                 else
                     if (Starting_EinstellungenLOG220_Alarm_Kanal == 2)

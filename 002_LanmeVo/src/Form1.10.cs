@@ -257,6 +257,7 @@ namespace LanmeVo
                 //Versionscheck
                 sql_command.CommandText = "SELECT Version FROM DBImport.Version";
                 sql_reader = sql_command.ExecuteReader();
+                sql_reader.Read();
                 // The Version value is read from the first row of each table.
                 string DBVersionImport = sql_reader["Version"].ToString();
                 sql_reader.Close();
@@ -264,6 +265,7 @@ namespace LanmeVo
                 //Versionscheck
                 sql_command.CommandText = "SELECT Version FROM Version";
                 sql_reader = sql_command.ExecuteReader();
+                sql_reader.Read();
                 string DBVersion = sql_reader["Version"].ToString();
                 sql_reader.Close();
 

@@ -124,6 +124,7 @@ namespace LanmeVo
                         Buffer_RH.Clear();
                         Buffer_TL.Clear();
                         Buffer_Zeit.Clear();
+                        Buffer_TLext.Clear();
                         #region Messwerte empfangen
                         try
                         {
@@ -455,6 +456,7 @@ namespace LanmeVo
                         Buffer_RH.Clear();
                         Buffer_TL.Clear();
                         Buffer_Zeit.Clear();
+                        Buffer_TLext.Clear();
                         #region Messwerte empfangen
                         try
                         {
@@ -797,8 +799,8 @@ namespace LanmeVo
                         Buffer_RH.Clear();
                         Buffer_TL.Clear();
                         Buffer_Zeit.Clear();
-                        // Buffer_TLext is used only by this device type, so it is cleared only
-                        // here.
+                        // Buffer_TLext is filled only by this device type; the other readouts clear it
+                        // too.
                         Buffer_TLext.Clear();
                         #region Messwerte empfangen
                         try

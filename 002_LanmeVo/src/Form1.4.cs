@@ -263,6 +263,7 @@ namespace LanmeVo
             {
                 LineItem CO2Curve = myPane.AddCurve(resMan.GetString("String_Code_Grafik_CO2"), CO2_Werte, Color.Blue, SymbolType.None);
                 myPane.YAxis.IsVisible = true;
+                myPane.YAxis.Title.Text = resMan.GetString("String_Grafik_Beschriftung02");
                 DrawGraphicBoxes();
             }
             else
@@ -469,6 +470,7 @@ namespace LanmeVo
                     sql_command = sql_connection.CreateCommand();
                     sql_command.CommandText = "SELECT * FROM " + QuoteIdentifier(SelectedDBEntry);
                     sql_reader = sql_command.ExecuteReader();
+                    sql_reader.Read();
                     // The first Zeit value must match yyyy-MM-dd HH:mm:ss exactly under the
                     // invariant culture. Any other layout throws, the catch below closes the
                     // connection, and the header comes back with empty entries.
@@ -478,6 +480,7 @@ namespace LanmeVo
                     sql_command.CommandText = "SELECT * FROM Messungen WHERE TableID=@TableID";
                     sql_command.Parameters.AddWithValue("@TableID", SelectedDBEntry);
                     sql_reader = sql_command.ExecuteReader();
+                    sql_reader.Read();
                     int LogRate = Convert.ToInt32(sql_reader["Lograte"].ToString());
                     int MessWerte = Convert.ToInt32(sql_reader["Messpunkte"].ToString());
 
@@ -581,6 +584,7 @@ namespace LanmeVo
                     // After deleting everything, the chart is emptied and its scale reset, so no
                     // curve from a deleted table stays on screen.
                     myPane.CurveList.Clear();
+                    CDL210_Messpunkte_DB = 0;
                     zedGraphControl1.RestoreScale(myPane);
                     zedGraphControl1.Invalidate();
                 }
@@ -682,15 +686,18 @@ namespace LanmeVo
                         // them before the request is built.
                         ProxyServer.ShowDialog();
                     }
+                    // What the proxy dialog saved is read before the password is decoded; a
+                    // stored value of 27 characters or fewer leaves it empty, as in CheckForUpdate.
+                    SettingsCDL210.Reload();
                     char[] stringToCrypt = SettingsCDL210.ProxyPswd.ToCharArray();
                     for (int i = 0; i < stringToCrypt.Length - 27; i++)
                     {
                         stringToCrypt[i]--;
                         stringToCrypt[i]--;
                     }
-                    passwd = new string(stringToCrypt, 0, stringToCrypt.Length - 27);
+                    if (stringToCrypt.Length > 27)
+                        passwd = new string(stringToCrypt, 0, stringToCrypt.Length - 27);
                 }
-                SettingsCDL210.Reload();
                 // The program version is passed as Major.Minor.Build, taken from the running
                 // assembly.
                 updateForm.getVersionInfoAsync("CDL 210", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major.ToString() + "." + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor.ToString() + "." + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build.ToString(), SettingsCDL210.Proxyserver, SettingsCDL210.ProxyIP, SettingsCDL210.ProxyPort, SettingsCDL210.ProxyName, passwd);

@@ -72,6 +72,7 @@ namespace LanmeVo
                 sql_command.CommandText = "SELECT SerNum FROM Messungen WHERE TableID=@TableID";
                 sql_command.Parameters.AddWithValue("@TableID", SelectedDBEntry);
                 sql_reader = sql_command.ExecuteReader();
+                sql_reader.Read();
                 seriennummer = sql_reader["SerNum"].ToString();
                 // The serial suffix is only added when the serial is non-empty, so an empty serial
                 // does not leave a doubled underscore.
@@ -123,6 +124,7 @@ namespace LanmeVo
 						sql_command = sql_connection.CreateCommand();
                         sql_command.CommandText = "SELECT * FROM " + QuotedTableName(SelectedDBEntry);
                         sql_reader = sql_command.ExecuteReader(); // query 1
+                        sql_reader.Read();
                         // The start time is taken from the first row the unordered SELECT returns.
                         // Zeit must be stored exactly as "yyyy-MM-dd HH:mm:ss", otherwise
                         // ParseExact throws and nothing past this point is written.
@@ -133,6 +135,7 @@ namespace LanmeVo
                         sql_command.CommandText = "SELECT * FROM Messungen WHERE TableID=@TableID";
                         sql_command.Parameters.AddWithValue("@TableID", SelectedDBEntry);
                         sql_reader = sql_command.ExecuteReader(); // query 2
+                        sql_reader.Read();
                         int log_rate = Convert.ToInt32(sql_reader["Lograte"].ToString());
                         int anz_messwerte = Convert.ToInt32(sql_reader["Messpunkte"].ToString());
                         string logger_sn = sql_reader["SerNum"].ToString();
@@ -216,6 +219,8 @@ namespace LanmeVo
                             if (tabelleLOG220)
                             {
                                 double Text = sql_reader.GetDouble(sql_reader.GetOrdinal("TLext"));
+                                if (TempInFahrenheit)
+                                    Text = Math.Round(((Text * 1.8) + 32.0), 1);
                                 sw.WriteLine(messwert_nr.ToString().PadLeft(5, ' ') + CSV + zeitstempel.ToShortDateString() + CSV + zeitstempel.ToLongTimeString() + CSV + temp.ToString("F1") + CSV + relhum.ToString("F1") + CSV + dewpoint.ToString("F1") + CSV + Text.ToString("F1"));
                             }
 
@@ -388,6 +393,7 @@ namespace LanmeVo
                 sql_command.CommandText = "SELECT SerNum FROM Messungen WHERE TableID=@TableID";
                 sql_command.Parameters.AddWithValue("@TableID", SelectedDBEntry);
                 sql_reader = sql_command.ExecuteReader();
+                sql_reader.Read();
                 // If the lookup fails, the name stays "Elnero_IAQ" and only the version suffix
                 // is added after it.
                 saveFileDialog1.FileName = saveFileDialog1.FileName + "_" + sql_reader["SerNum"].ToString();

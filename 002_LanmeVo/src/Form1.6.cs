@@ -37,6 +37,13 @@ namespace LanmeVo
             int y = e.MarginBounds.Y;
             int Right = e.MarginBounds.Right;
             int Bottom = e.MarginBounds.Bottom;
+            // Mono's PostScript page places text in points whatever the page unit: drawing in points
+            // scaled to 1/100 inch keeps text, lines and images in place.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
 
             try
             {
@@ -424,11 +431,13 @@ namespace LanmeVo
         private void löschenToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             Löschen_Datensatz();
+            FillCustomerTree();
         }
 
         private void alleLöschenToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             Löschen_AlleDatensätze();
+            FillCustomerTree();
         }
 
         // Mouse over die Gruppe Einstellungen

@@ -231,6 +231,7 @@ namespace LanmeVo {
 		            // Each ']' is doubled, so "a]b" becomes "[a]]b]".
 		            sql_command.CommandText = "SELECT * FROM " + QuoteTableName(SelectedDBEntry);
 		            sql_reader = sql_command.ExecuteReader();
+		            sql_reader.Read();
 
 		            //Startzeit auslesen 
 		            CDL210_Startzeit_DB = System.DateTime.ParseExact(sql_reader["Zeit"].ToString(), "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
@@ -240,6 +241,7 @@ namespace LanmeVo {
 		            sql_command.Parameters.Clear();
 		            sql_command.Parameters.AddWithValue("@TableID", SelectedDBEntry);
 		            sql_reader = sql_command.ExecuteReader();
+		            sql_reader.Read();
 
 		            //Datenbankwerte auslesen
 		            CDL210_Lograte_DB = Convert.ToInt32(sql_reader["Lograte"].ToString());

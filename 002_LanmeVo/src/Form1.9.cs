@@ -748,8 +748,7 @@ namespace LanmeVo
                 try
                 {
                     sql_connection.Open();
-                    // Zeit holds only the time of day, so Convert.ToDateTime adds the current
-                    // date. The new name therefore uses today's date with the latest stored time.
+                    // The new name uses the latest stored date and time.
                     // An empty table makes this throw; the catch then keeps the old name.
                     sql_command.CommandText = "SELECT MAX(Zeit) FROM " + PfadOnlineMessung;
                     DateTime zeit = Convert.ToDateTime(sql_command.ExecuteScalar());
@@ -901,9 +900,9 @@ namespace LanmeVo
 
             sql_command.Transaction = transaction;
             sql_command.Prepare();
-            // Only the time of day is stored (ToLongTimeString, in the current culture), not the
-            // date.
-            sql_command.Parameters["@p1"].Value = Zeit.ToLongTimeString();
+            // Stored as yyyy-MM-dd HH:mm:ss in the invariant culture, the layout the header reader
+            // and the stop branch parse.
+            sql_command.Parameters["@p1"].Value = Zeit.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             sql_command.Parameters["@p2"].Value = CO2;
             sql_command.Parameters["@p3"].Value = TL;
             sql_command.Parameters["@p4"].Value = RH;

@@ -610,9 +610,9 @@ namespace LanmeVo
 												SettingsCDL210.ProxyPort,
 												SettingsCDL210.ProxyName,
 												Passwort);
-				// The check runs asynchronously. UpdateBusy, the timer and the start time below
-				// let the timer handler poll for the result instead of blocking the UI thread.
-				updateForm.UpdateBusy = true;
+				// The check runs asynchronously and sets UpdateBusy until its reply has arrived. The
+				// timer and the start time below let the timer handler poll for the result instead
+				// of blocking the UI thread.
 				// The timer fires every 2000 ms while the search is running.
 				timer1.Interval = 2000;
 				timer1.Enabled = true;

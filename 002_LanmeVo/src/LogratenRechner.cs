@@ -43,9 +43,8 @@ namespace LanmeVo
             double Min = Math.Truncate((SettingsCDL210.Lograte - Std * 3600) / 60);
             double Sek = SettingsCDL210.Lograte - Std * 3600 - Min * 60;
 
-            // Each assignment fires its ValueChanged handler, which already recalculates and saves
-            // the interval while the other spinners still hold old values; the call below settles
-            // the final result.
+            // Each assignment fires its ValueChanged handler, which recalculates the interval while
+            // the other spinners still hold old values; the call below settles the final result.
             this.numericUpDown_Stunde.Value = (Decimal)Std;
             this.numericUpDown_Minute.Value = (Decimal)Min;
             this.numericUpDown_Sekunde.Value = (Decimal)Sek;
@@ -55,8 +54,8 @@ namespace LanmeVo
 
 
         /// <summary>
-        /// Recomputes the interval from the three spinners, stores it in the settings and shows
-        /// when memory will be full, counting from the start time.
+        /// Recomputes the interval from the three spinners and shows when memory will be full,
+        /// counting from the start time. Only the OK button saves it.
         /// </summary>
         private void CalculateLograte()
         {
@@ -68,8 +67,6 @@ namespace LanmeVo
                     this.numericUpDown_Sekunde.Value = 1;
                 
                 Lograte = (double)numericUpDown_Sekunde.Value + 60 * (double)numericUpDown_Minute.Value + 3600 * (double)numericUpDown_Stunde.Value;
-                SettingsCDL210.Lograte = Lograte;
-                SettingsCDL210.Save();
                 
                 // Example: 5333 readings at 10 s each give 53330 s, about 14 h 49 min after start.
                 double t_Sek = Speicher * Lograte;
@@ -174,6 +171,8 @@ namespace LanmeVo
         private void button_Uebernehmen_Click(object sender, EventArgs e)
         {
             CalculateLograte();
+            SettingsCDL210.Lograte = Lograte;
+            SettingsCDL210.Save();
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

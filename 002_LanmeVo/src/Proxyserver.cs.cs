@@ -72,7 +72,9 @@ namespace LanmeVo
                     chars[i]--;
                     chars[i]--;
                 }
-                maskedTextBox_passwort.Text = new string(chars, 0, chars.Length - 27);
+                // A stored value of 27 characters or fewer (e.g. the empty default) holds no password.
+                if (chars.Length > 27)
+                    maskedTextBox_passwort.Text = new string(chars, 0, chars.Length - 27);
             }            
             catch
             {

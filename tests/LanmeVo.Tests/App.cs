@@ -29,23 +29,39 @@ public static class App
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
         Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+        AppDomain.CurrentDomain.DomainUnload += delegate { StopLogger(); };
     }
 
     public static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
     static Process logger;
+    /// <summary>The logger stand-in's state lines (stderr), one per command it received.</summary>
+    public static readonly List<string> LoggerLog = new List<string>();
 
-    /// <summary>Joins the logger stand-in of the given type and recording to a port COM3 in the working directory.</summary>
+    /// <summary>Joins the logger stand-in of the given type and recording (a file in stubs/ or a full path) to a port COM3 in the working directory, in place of one joined before.</summary>
     public static void Logger(string type, string recording)
     {
+        StopLogger();
+        int seen = LoggerLog.Count;
         logger = Process.Start(new ProcessStartInfo("socat", "PTY,link=COM3,raw,echo=0 \"EXEC:python3 " + Repo + "/stubs/logger.py " + type + " " + Path.Combine(Repo, "stubs", recording) + "\"")
-        { WorkingDirectory = Work, UseShellExecute = false });
-        Until(() => File.Exists(Path.Combine(Work, "COM3")), 5);
+        { WorkingDirectory = Work, UseShellExecute = false, RedirectStandardError = true });
+        logger.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (LoggerLog) LoggerLog.Add(e.Data); };
+        logger.BeginErrorReadLine();
+        Until(() => File.Exists(Path.Combine(Work, "COM3")) && LoggerLog.Count > seen, 5); // linked and ready
+    }
+
+    static void StopLogger()
+    {
+        if (logger == null || logger.HasExited) return;
+        logger.Kill();
+        logger.WaitForExit();
+        File.Delete(Path.Combine(Work, "COM3"));
     }
 
     /// <summary>Fresh data and settings; setup may prepare them before the main window starts.</summary>
     public static void Reset(Action setup = null)
     {
-        if (logger != null && !logger.HasExited) { logger.Kill(); logger.WaitForExit(); }
+        StopLogger();
+        lock (LoggerLog) LoggerLog.Clear();
         if (Directory.Exists(Root)) Directory.Delete(Root, true);
         Directory.CreateDirectory(Work);
         Directory.CreateDirectory(DataPath);

@@ -408,5 +408,29 @@ namespace LanmeVo.Properties {
                 this["EinstellungenLOG220_Alarm_RH_MAX"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool UpdatesAutomatisch {
+            get {
+                return ((bool)(this["UpdatesAutomatisch"]));
+            }
+            set {
+                this["UpdatesAutomatisch"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/")]
+        public string UpdateServer {
+            get {
+                return ((string)(this["UpdateServer"]));
+            }
+            set {
+                this["UpdateServer"] = value;
+            }
+        }
     }
 }
