@@ -941,9 +941,9 @@ namespace ValneNix
                 if (uiFlags != 0)
                 {
                     ASCIIEncoding ascii = new ASCIIEncoding();
-                    // The description is sent as ASCII bytes, so any non-ASCII character becomes
+                    // The description is sent as NUL-terminated ASCII bytes, so any non-ASCII character becomes
                     // '?'.
-                    byte[] buffer = ascii.GetBytes(Device);
+                    byte[] buffer = ascii.GetBytes(Device + "\0");
                     fixed (byte* pArg1 = buffer)
                     {
                         ftStatus = FT_OpenEx(pArg1, uiFlags, ref m_hPort);

@@ -53,7 +53,7 @@ public static class App
     {
         if (logger == null || logger.HasExited) return;
         logger.Kill();
-        logger.WaitForExit();
+        logger.WaitForExit(10000);
         File.Delete(Path.Combine(Work, "COM3"));
     }
 

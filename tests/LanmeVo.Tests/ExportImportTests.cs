@@ -107,7 +107,7 @@ public class ExportImportTests
     {
         Process p = Process.Start(new ProcessStartInfo("bash", "-c \"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
         string output = p.StandardOutput.ReadToEnd();
-        p.WaitForExit();
+        p.WaitForExit(60000);
         return output.Trim();
     }
 

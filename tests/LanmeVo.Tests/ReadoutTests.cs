@@ -18,7 +18,7 @@ public class ReadoutTests
     {
         App.Reset(() =>
         {
-            Process.Start("ln", "-s /dev/null " + Path.Combine(App.Work, "COM1")).WaitForExit();
+            Process.Start("ln", "-s /dev/null " + Path.Combine(App.Work, "COM1")).WaitForExit(10000);
             LanmeVo.Properties.Settings settings = new LanmeVo.Properties.Settings();
             settings.COMPort = "COM1  (Serial Port)";
             settings.Save();

@@ -17,7 +17,7 @@ public class ValneNixTests
         {
             ValneNix.ValneNix valneNix = new ValneNix.ValneNix();
             Assert.Empty(valneNix.getAvailablePorts());
-            Process.Start("ln", "-s /dev/tty COM3").WaitForExit();
+            Process.Start("ln", "-s /dev/tty COM3").WaitForExit(10000);
             Assert.Equal(new[] { "COM3  (Serial Port)" }, valneNix.getAvailablePorts());
         }
         finally
