@@ -135,11 +135,11 @@ public static class App
         return true;
     }
 
-    /// <summary>Runs SQL on the program's database and returns the first column of each row.</summary>
-    public static List<object> Sql(string sql)
+    /// <summary>Runs SQL on the program's database (or the file given) and returns the first column of each row.</summary>
+    public static List<object> Sql(string sql, string file = null)
     {
         List<object> rows = new List<object>();
-        using (SQLiteConnection db = new SQLiteConnection("data source=" + Db))
+        using (SQLiteConnection db = new SQLiteConnection("data source=" + (file ?? Db)))
         {
             db.Open();
             using (SQLiteCommand command = new SQLiteCommand(sql, db))

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -91,18 +90,6 @@ public class ExportImportTests
         });
     }
 
-    static List<object> Query(string db, string sql)
-    {
-        List<object> rows = new List<object>();
-        using (SQLiteConnection c = new SQLiteConnection("data source=" + db))
-        {
-            c.Open();
-            using (SQLiteDataReader r = new SQLiteCommand(sql, c).ExecuteReader())
-                while (r.Read()) rows.Add(r[0]);
-        }
-        return rows;
-    }
-
     static string Sh(string script)
     {
         Process p = Process.Start(new ProcessStartInfo("bash", "-c \"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
@@ -180,8 +167,8 @@ public class ExportImportTests
             Dialogs(FileName(form.Get<SaveFileDialog>("saveFileDialog1"), db));
             form.Press("dbToolStripMenuItem");
         });
-        Assert.Equal(new object[] { table }, Query(db, "SELECT TableID FROM Messungen").ToArray());
-        Assert.Equal(new object[] { 6L }, Query(db, "SELECT COUNT(*) FROM " + table).ToArray());
+        Assert.Equal(new object[] { table }, App.Sql("SELECT TableID FROM Messungen", db).ToArray());
+        Assert.Equal(new object[] { 6L }, App.Sql("SELECT COUNT(*) FROM " + table, db).ToArray());
     }
 
     [Fact]
@@ -224,12 +211,12 @@ public class ExportImportTests
     {
         string db = Path.Combine(Out, version + recording + ".db");
         File.Copy(App.Db, db, true);
-        Query(db, "UPDATE Version SET Version='" + version + "'");
+        App.Sql("UPDATE Version SET Version='" + version + "'", db);
         if (recording)
         {
-            Query(db, "CREATE TABLE CDL_1_2024_01_01_10_00_00 (Zeit varchar(20), CO2 double, TL double, RH double)");
-            Query(db, "INSERT INTO CDL_1_2024_01_01_10_00_00 VALUES ('2024-01-01 10:00:00', 800, 21.5, 40)");
-            Query(db, "INSERT INTO Messungen (KundenID, TableID, TableName, Version, Lograte, Messpunkte, SerNum, Bemerkung) VALUES (0, 'CDL_1_2024_01_01_10_00_00', 'CDL_1_2024_01_01_10_00_00', 'V3.50', 60, 1, '1', '')");
+            App.Sql("CREATE TABLE CDL_1_2024_01_01_10_00_00 (Zeit varchar(20), CO2 double, TL double, RH double)", db);
+            App.Sql("INSERT INTO CDL_1_2024_01_01_10_00_00 VALUES ('2024-01-01 10:00:00', 800, 21.5, 40)", db);
+            App.Sql("INSERT INTO Messungen (KundenID, TableID, TableName, Version, Lograte, Messpunkte, SerNum, Bemerkung) VALUES (0, 'CDL_1_2024_01_01_10_00_00', 'CDL_1_2024_01_01_10_00_00', 'V3.50', 60, 1, '1', '')", db);
         }
         return db;
     }
