@@ -215,6 +215,7 @@ namespace LanmeVo
                     label_Alarm_Max_Einheit.Text = "°C";
                     numericUpDown_Alarm_Min.Minimum = -40;
                     numericUpDown_Alarm_Max.Maximum = 100;
+                    numericUpDown_Alarm_Min.Maximum = 100;
                     numericUpDown_Alarm_Min.Value = (decimal)Temp_EinstellungenLOG220_Alarm_TL_int_MIN; 
                     numericUpDown_Alarm_Max.Value = (decimal)Temp_EinstellungenLOG220_Alarm_TL_int_MAX;
                 } else
@@ -224,6 +225,7 @@ namespace LanmeVo
                     label_Alarm_Max_Einheit.Text = "°C";
                     numericUpDown_Alarm_Min.Minimum = -40;
                     numericUpDown_Alarm_Max.Maximum = 100;
+                    numericUpDown_Alarm_Min.Maximum = 100;
                     numericUpDown_Alarm_Min.Value = (decimal)Temp_EinstellungenLOG220_Alarm_TL_ext_MIN;
                     numericUpDown_Alarm_Max.Value = (decimal)Temp_EinstellungenLOG220_Alarm_TL_ext_MAX;
                 } else
@@ -233,6 +235,7 @@ namespace LanmeVo
                         label_Alarm_Max_Einheit.Text = "%";
                         numericUpDown_Alarm_Min.Minimum = 0;
                         numericUpDown_Alarm_Max.Maximum = 100;
+                        numericUpDown_Alarm_Min.Maximum = 100;
                         numericUpDown_Alarm_Min.Value = (decimal)Temp_EinstellungenLOG220_Alarm_RH_MIN;
                         numericUpDown_Alarm_Max.Value = (decimal)Temp_EinstellungenLOG220_Alarm_RH_MAX;
                     }
@@ -245,6 +248,7 @@ namespace LanmeVo
                     label_Alarm_Max_Einheit.Text = "°F";
                     numericUpDown_Alarm_Min.Minimum = -40;
                     numericUpDown_Alarm_Max.Maximum = 212;
+                    numericUpDown_Alarm_Min.Maximum = 212;
                     numericUpDown_Alarm_Min.Value = (decimal)Celsius2Fahrenheit(Temp_EinstellungenLOG220_Alarm_TL_int_MIN);
                     numericUpDown_Alarm_Max.Value = (decimal)Celsius2Fahrenheit(Temp_EinstellungenLOG220_Alarm_TL_int_MAX);
                 }
@@ -255,6 +259,7 @@ namespace LanmeVo
                         label_Alarm_Max_Einheit.Text = "°F";
                         numericUpDown_Alarm_Min.Minimum = -40;
                         numericUpDown_Alarm_Max.Maximum = 212;
+                        numericUpDown_Alarm_Min.Maximum = 212;
                         numericUpDown_Alarm_Min.Value = (decimal)Celsius2Fahrenheit(Temp_EinstellungenLOG220_Alarm_TL_ext_MIN);
                         numericUpDown_Alarm_Max.Value = (decimal)Celsius2Fahrenheit(Temp_EinstellungenLOG220_Alarm_TL_ext_MAX);
                     }
@@ -265,6 +270,7 @@ namespace LanmeVo
                             label_Alarm_Max_Einheit.Text = "%";
                             numericUpDown_Alarm_Min.Minimum = 0;
                             numericUpDown_Alarm_Max.Maximum = 100;
+                            numericUpDown_Alarm_Min.Maximum = 100;
                             numericUpDown_Alarm_Min.Value = (decimal)Temp_EinstellungenLOG220_Alarm_RH_MIN;
                             numericUpDown_Alarm_Max.Value = (decimal)Temp_EinstellungenLOG220_Alarm_RH_MAX;
                         }

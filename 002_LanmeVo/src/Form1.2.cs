@@ -203,6 +203,7 @@ namespace LanmeVo
                     CDL210_SerNum = CDL210_I[1];
                     // The version is the four characters before the last one of the third field.
                     CDL210_Version = CDL210_I[2].Substring(CDL210_I[2].Length - 5, 4);
+                    maskedTextBox_SerNum.Mask = "00000000";
                     maskedTextBox_SerNum.Text = CDL210_SerNum;
                 }
             }
@@ -280,6 +281,7 @@ namespace LanmeVo
                     CDL210_SerNum = CDL210_I[2];
                     // Here the version is the last four characters of the fourth field.
                     CDL210_Version = CDL210_I[3].Substring(CDL210_I[3].Length - 4, 4);
+                    maskedTextBox_SerNum.Mask = "00000000";
                     maskedTextBox_SerNum.Text = CDL210_SerNum;
                 }
             }
@@ -338,6 +340,8 @@ namespace LanmeVo
             try
             {
                 CDL210_SerNum = KM410_GetIdentifier();
+				// A KM410 identifier has ten digits, a CDL210 or LOG220 serial number eight.
+				maskedTextBox_SerNum.Mask = "0000000000";
 				maskedTextBox_SerNum.Text = CDL210_SerNum;
                 CDL210_Version = KM410_GetCodeVersion();
             }

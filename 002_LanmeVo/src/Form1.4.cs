@@ -533,6 +533,18 @@ namespace LanmeVo
             return header;
         }
 
+        /// <summary>
+        /// After a delete, the chart is emptied and its scale reset, so no curve from a deleted
+        /// table stays on screen.
+        /// </summary>
+        private void ClearGraphic()
+        {
+            myPane.CurveList.Clear();
+            CDL210_Messpunkte_DB = 0;
+            zedGraphControl1.RestoreScale(myPane);
+            zedGraphControl1.Invalidate();
+        }
+
         private void DeleteDBEntries(string Table, bool all)
         {
             string[] TableList = GetTableNames();
@@ -555,6 +567,7 @@ namespace LanmeVo
                     sql_command.CommandText = "VACUUM"; // Löschte Leerstellen in der DB frem
                     sql_command.ExecuteNonQuery();
                     sql_connection.Close();
+                    ClearGraphic();
                 }
                 catch
                 {
@@ -581,12 +594,7 @@ namespace LanmeVo
                     sql_command.CommandText = "VACUUM"; // Löschte Leerstellen in der DB frem
                     sql_command.ExecuteNonQuery();
                     sql_connection.Close();
-                    // After deleting everything, the chart is emptied and its scale reset, so no
-                    // curve from a deleted table stays on screen.
-                    myPane.CurveList.Clear();
-                    CDL210_Messpunkte_DB = 0;
-                    zedGraphControl1.RestoreScale(myPane);
-                    zedGraphControl1.Invalidate();
+                    ClearGraphic();
                 }
                 catch
                 {

@@ -429,6 +429,9 @@ namespace LanmeVo
 
         private void lograteToolStripMenuItem1_Click(object sender, EventArgs e)
         {
+            // The dialog reads the stored rate when it is built, so a cancelled one is not shown again.
+            LogratenRechner.Dispose();
+            LogratenRechner = new LogratenRechner();
             LogratenRechner.dateTimePicker1.Value = DateTime.Now;
             LogratenRechner.ShowDialog();
             if (LogratenRechner.DialogResult == DialogResult.OK)
@@ -569,6 +572,9 @@ namespace LanmeVo
             // The customer tree is refilled after the dialog closes, because customers may have
             // been added or removed there.
             Kundenverwaltung.ShowDialog();
+            // A recording deleted there with its customer leaves the chart as well.
+            if (Array.IndexOf(GetTableNames(), SelectedDBEntry) < 0)
+                ClearGraphic();
             FillCustomerTree();
         }
 

@@ -67,13 +67,18 @@ public class DeviceTests
     }
 
     [Fact]
-    public void LograteIsSavedByOkOnly()
+    public void LograteIsSavedByOkOnlyAndEachOpeningShowsTheStoredRate()
     {
         App.Reset(() => { Settings settings = new Settings(); settings.Lograte = 300; settings.Save(); });
         App.Run(form =>
         {
             Assert.Equal(300, new Settings().Lograte);
-            Dialog<LogratenRechner>(form, "lograteToolStripMenuItem1", "button_Abbruch", d => d.Get<NumericUpDown>("numericUpDown_Minute").Value = 7);
+            Dialog<LogratenRechner>(form, "lograteToolStripMenuItem1", "button_Abbruch", d => d.Get<NumericUpDown>("numericUpDown_Sekunde").Value = 1);
+            Assert.Equal(300, new Settings().Lograte);
+            decimal[] shown = null;
+            Dialog<LogratenRechner>(form, "lograteToolStripMenuItem1", "button_Uebernehmen", d =>
+                shown = new[] { "Stunde", "Minute", "Sekunde" }.Select(unit => d.Get<NumericUpDown>("numericUpDown_" + unit).Value).ToArray());
+            Assert.Equal(new decimal[] { 0, 5, 0 }, shown);
             Assert.Equal(300, new Settings().Lograte);
         });
     }
@@ -144,11 +149,32 @@ public class DeviceTests
         Assert.Equal(new double[] { -10, 40, 0, 10 }, new[] { saved.EinstellungenLOG220_Alarm_TL_int_MIN, saved.EinstellungenLOG220_Alarm_TL_int_MAX, saved.EinstellungenLOG220_Alarm_TL_ext_MIN, saved.EinstellungenLOG220_Alarm_TL_ext_MAX });
     }
 
+    [Fact]
+    public void Log220LowerLimitAbove100FahrenheitIsShownInFahrenheitAndSentInCelsius()
+    {
+        App.Reset(() => { Settings settings = new Settings(); settings.EinstellungenLOG220_Alarm_TL_ext_MIN = 40; settings.EinstellungenLOG220_Alarm_TL_ext_MAX = 60; settings.Save(); });
+        App.Logger("LOG220", "log220.txt");
+        App.Run(form =>
+        {
+            decimal[] shown = null;
+            Dialog<EinstellungenLOG220>(form, "EinstellungenLOG220toolStripMenuItem3", "button_Uebernehmen", d =>
+            {
+                d.Get<ComboBox>("comboBox_Alarm_Kanal").SelectedIndex = 1;
+                d.Get<RadioButton>("radioButton_Fahrenheit").Checked = true;
+                shown = new[] { d.Get<NumericUpDown>("numericUpDown_Alarm_Min").Value, d.Get<NumericUpDown>("numericUpDown_Alarm_Max").Value };
+            });
+            Assert.Equal(new decimal[] { 104, 140 }, shown);
+        });
+        Settings saved = new Settings();
+        Assert.Equal(new double[] { 40, 60 }, new[] { saved.EinstellungenLOG220_Alarm_TL_ext_MIN, saved.EinstellungenLOG220_Alarm_TL_ext_MAX });
+        lock (App.LoggerLog) Assert.Contains(App.LoggerLog, l => l.StartsWith("LOG220 b'A ") && l.Contains(" 600 400 "));
+    }
+
     [Theory]
-    [InlineData("CDL210", "cdl210.txt", "87654321")]
-    [InlineData("LOG220", "log220.txt", "87654321")]
-    [InlineData("KM410", "km410.txt", "0087654321")]
-    public void SavingANewSerialNumberWritesItIntoTheLogger(string type, string recording, string reported)
+    [InlineData("CDL210", "cdl210.txt", "12345678", "87654321")]
+    [InlineData("LOG220", "log220.txt", "22012345", "87654321")]
+    [InlineData("KM410", "km410.txt", "0000012345", "0000012345")] // saved unchanged
+    public void SavingASerialNumberWritesItIntoTheLogger(string type, string recording, string shown, string reported)
     {
         App.Reset();
         App.Logger(type, recording);
@@ -157,7 +183,8 @@ public class DeviceTests
             Raise(form.Get<Label>("label_Seriennummer"), "OnDoubleClick");
             MaskedTextBox box = form.Get<MaskedTextBox>("maskedTextBox_SerNum");
             Assert.True(box.Visible);
-            box.Text = "87654321";
+            Assert.Equal(shown, box.Text);
+            box.Text = reported;
             form.Press("button_SerNumSave");
             Assert.Contains("Seriennummer: " + reported + "\n", Tip(form));
         });

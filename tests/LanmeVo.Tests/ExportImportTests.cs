@@ -290,6 +290,7 @@ public class ExportImportTests
             Assert.Equal(new[] { "0" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Empty(tree.Nodes[0].Nodes[0].Nodes);
             Assert.Empty(App.Sql("SELECT name FROM sqlite_master WHERE name='" + table + "'"));
+            Assert.Empty(form.Get<ZedGraph.ZedGraphControl>("zedGraphControl1").GraphPane.CurveList);
         });
         Assert.Equal(new object[] { 0L }, App.Sql("SELECT KundenID FROM Kunden").ToArray());
         Assert.Empty(App.Sql("SELECT * FROM Messungen"));

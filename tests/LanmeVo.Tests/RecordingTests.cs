@@ -257,6 +257,7 @@ public class RecordingTests
             Assert.Equal("Ausgewählten Datensatz löschen?", App.Messages.Last().Trim());
             Assert.Equal(new[] { "CDL_12345678_20240916163804" }, Recordings(form));
             Assert.Equal(new object[] { "CDL_12345678_20240916163804" }, App.Sql("SELECT TableID FROM Messungen").ToArray());
+            Assert.Contains(Pane(form).CurveList, c => c.Points.Count > 0); // the recording left is shown
 
             App.Answers.Enqueue(DialogResult.Yes);
             form.Press("alleLöschenToolStripMenuItem1");
@@ -285,6 +286,8 @@ public class RecordingTests
             form.Press("löschenToolStripMenuItem");
             Assert.Empty(Recordings(form));
             Assert.Equal(2, App.Messages.Count);
+            Tick(form, "checkBox_TP");
+            Assert.All(Pane(form).CurveList, c => Assert.Equal(0, c.Points.Count));
         });
         Assert.Empty(App.Sql("SELECT name FROM sqlite_master WHERE name LIKE 'CDL%'"));
     }
