@@ -6,6 +6,7 @@
    serial-number string (byte pointer 0x12, length 0x13) to the checksum word. DTR and RTS are
    kept and looped back as CTS (RTS) and DSR/DCD (DTR). */
 #include <asm/termbits.h>
+#include <errno.h>
 #include <fcntl.h>
 #include <poll.h>
 #include <stdio.h>
@@ -104,7 +105,10 @@ int FT_Read(DWORD h, unsigned char *buf, DWORD n, DWORD *got)
 		clock_gettime(CLOCK_MONOTONIC, &t);
 		int left = p->timeout - (t.tv_sec - t0.tv_sec) * 1000 - (t.tv_nsec - t0.tv_nsec) / 1000000;
 		struct pollfd pf = { p->fd, POLLIN, 0 };
-		if ((p->timeout && left <= 0) || poll(&pf, 1, p->timeout ? left : -1) == 0)
+		int ready = p->timeout && left <= 0 ? 0 : poll(&pf, 1, p->timeout ? left : -1);
+		if (ready < 0 && errno == EINTR) /* a signal, such as Mono's thread suspend */
+			continue;
+		if (ready <= 0)
 			break;
 		int r = read(p->fd, buf + *got, n - *got);
 		if (r < 0)

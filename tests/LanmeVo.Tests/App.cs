@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -81,6 +82,9 @@ public static class App
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
             answer.Tick += delegate { AnswerDialogs(); };
             answer.Start();
+            // an exception the window does not catch fails the test (Mono would show a dialog that nobody answers)
+            ThreadExceptionEventHandler failed = (s, e) => { if (error == null) error = e.Exception; };
+            Application.ThreadException += failed;
             Form1 form = null;
             try
             {
@@ -94,11 +98,14 @@ public static class App
             {
                 if (form != null) form.Close();
                 answer.Dispose();
+                Application.ThreadException -= failed;
             }
         });
         thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
         thread.Start();
-        thread.Join();
+        if (!thread.Join(TimeSpan.FromMinutes(3)))
+            throw new TimeoutException("still open: " + string.Join(", ", Application.OpenForms.Cast().Select(f => f.GetType().Name)));
         if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
     }
 
