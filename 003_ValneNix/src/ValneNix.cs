@@ -616,7 +616,7 @@ namespace ValneNix
         public string getByteArray(int start, int length)
         {
             char[] buffer = new char[length];
-            byte[] buffer2 = new byte[length];
+            byte[] buffer2 = new byte[start + length];
             string zWert = string.Empty;
 
             try
@@ -627,7 +627,7 @@ namespace ValneNix
                 {
                     // Each byte becomes the char with the same code, so serialPort1.Encoding has
                     // no effect here.
-                    buffer[i] = (char)buffer2[i];
+                    buffer[i] = (char)buffer2[start + i];
                 }
                 // The string always has length characters. Positions the read did not fill stay
                 // '\0'.
@@ -658,7 +658,7 @@ namespace ValneNix
                 IndexStringParser = FehlerString.IndexOfAny(new char[] { 'G', 'N' });
                 if (IndexStringParser > 2 /* 2 ASCII Zeichen im Fehlerstring */)
                 {
-                    string stringuebereinstimmung = @"(\W)(^\s)";
+                    string stringuebereinstimmung = @"(\W)([^\s])";
                     System.Text.RegularExpressions.Regex stringparser = new System.Text.RegularExpressions.Regex(stringuebereinstimmung);
                     System.Text.RegularExpressions.Match stringvorhanden = stringparser.Match(FehlerString.Substring(0, IndexStringParser));
                     if (stringvorhanden.Success)
@@ -857,10 +857,10 @@ namespace ValneNix
                 }
                 if (dwBytesRead > 0)
                 {
-                    cBuf2 = new byte[(int)dwBytesRead];
+                    Array.Resize(ref cBuf2, cBuf2.Length + (int)dwBytesRead);
                     for (int i = 0; i < (int)dwBytesRead; i++)
                     {
-                        cBuf2[i] = cBuf[i];
+                        cBuf2[cBuf2.Length - (int)dwBytesRead + i] = cBuf[i];
                     }
                 }
                 else

@@ -16,7 +16,7 @@ public class FtdiTests : IDisposable
         Directory.SetCurrentDirectory(App.Work);
         File.WriteAllText("FTD2XX.conf", "CDL210 IR;COM3;eeprom.bin\nUSB IR 2;COM4\n");
         File.WriteAllBytes("eeprom.bin", Enumerable.Range(0, 128).Select(i => (byte)i).ToArray());
-        File.WriteAllText("cdl210.txt", "serial=87654321\nfirmware=V9.99\nstart=2024-09-16 16:33:04\n23.9 1483 45.5\n");
+        File.WriteAllText("cdl210.txt", "serial=87654321\nfirmware=V9.99\nstart=2024-09-16 16:33:04\n" + string.Concat(Enumerable.Repeat("23.9 1483 45.5\n", 40)));
         App.Logger("CDL210", Path.GetFullPath("cdl210.txt"));
         valneNix = new ValneNix.ValneNix();
     }
@@ -39,6 +39,9 @@ public class FtdiTests : IDisposable
         Assert.False(valneNix.Open("CDL210 IR"));
         Assert.False(valneNix.Write(Encoding.ASCII.GetBytes("I\r")));
         Assert.Equal("i 87654321 V9.99\r", Encoding.ASCII.GetString(valneNix.Read("\r", 300)));
+        // The 40 points' dump (600 bytes) comes in several reads.
+        Assert.False(valneNix.Write(Encoding.ASCII.GetBytes("D\r")));
+        Assert.Equal(string.Concat(Enumerable.Repeat("d 239 1483 455\r", 40)), Encoding.ASCII.GetString(valneNix.Read("\r", 1000)));
     }
 
     [Fact]

@@ -1,5 +1,7 @@
 using System.Diagnostics;
 using System.IO;
+using System.Text;
+using System.Threading;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -24,6 +26,31 @@ public class ValneNixTests
         {
             Directory.SetCurrentDirectory(old);
             Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void SerialReadsGiveWhatTheLoggerSent()
+    {
+        App.Reset();
+        Directory.SetCurrentDirectory(App.Work);
+        App.Logger("LOG220", "log220.txt");
+        ValneNix.ValneNix valneNix = new ValneNix.ValneNix();
+        Assert.Equal(1, valneNix.openPort("COM3  (Serial Port)", 9600));
+        try
+        {
+            // The LOG220 echoes each byte in front of its answer.
+            valneNix.WriteByte2ComPort(Encoding.ASCII.GetBytes("I\r"), 0, 2);
+            Thread.Sleep(300);
+            Assert.Equal("I\ri 22012345 88395V2.50\r", valneNix.getByteArray(4, 24));
+            // An answer behind a two-character error prefix comes without the prefix.
+            valneNix.WriteByte2ComPort(Encoding.ASCII.GetBytes("?? NG\r"), 0, 6);
+            Thread.Sleep(300);
+            Assert.Equal(" NG\r", valneNix.getBuffer());
+        }
+        finally
+        {
+            valneNix.closePort("COM3");
         }
     }
 
