@@ -58,7 +58,7 @@ def text(cmd):
     c = a[0]
     if c == 'J': serial = a[1]
     if c in ('I', 'J'): send('i %s %s\r' % (serial, fw))
-    elif c == 'M': send('m %d %d %s %04X %04X\r' % (3 * len(pts), rate, unit, start >> 16, start & 0xFFFF))
+    elif c == 'M': send('m %d %d %s %04X %X\r' % (3 * len(pts), rate, unit, start >> 16, start & 0xFFFF))  # low word unpadded
     elif c == 'C': offset = int(a[1]) - host()
     elif c == 'D':
         x = typ == 'LOG220'  # CDL210 "d TL CO2 RH", LOG220 "d TL TLext RH"
@@ -95,8 +95,8 @@ def frame(f):
         p = live()
         send(':%s:%s:%s:%s:%s\r\n' % (val(p[0], unit, True), val(p[1], '%RH'), val(p[2], 'ppm', dec=0),
                                       val(p[3], 'ppm', dec=0), val(dew(p[0], p[1]), unit, True)))
-    elif c == 0x64:  # blocks: header, 25 records (degF tenths, RH tenths, CO, CO2), LRC; sent paced
-        recs = b''.join(struct.pack('>4H', word(None if p[0] is None else p[0] * 1.8 + 32, 10),
+    elif c == 0x64:  # blocks: header, 25 records (TL tenths in the unit, RH tenths, CO, CO2), LRC; sent paced
+        recs = b''.join(struct.pack('>4H', word(None if p[0] is None else deg(p[0]), 10),
                                     word(p[1], 10), word(p[2]), word(p[3])) for p in pts)
         recs += bytes(-len(recs) % 200)
         s = b''.join(b'd' + recs[i:i + 200] + bytes([lrc(b'd' + recs[i:i + 200])]) for i in range(0, len(recs), 200))

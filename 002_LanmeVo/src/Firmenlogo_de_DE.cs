@@ -50,7 +50,7 @@ namespace LanmeVo
             button_schliessen.Text = resMan.GetString("String_Code_Firmenlogo_button_schliessen");
 
             // Any exception from ReadXml, whether the file is missing or unreadable, leads to the
-            // defaults, and those defaults overwrite the file at xmlLocation.
+            // defaults; they are written to xmlLocation only when no file is there yet.
             try
             {
                 // Read the XML file into the DataSet
@@ -71,7 +71,8 @@ namespace LanmeVo
                 this.dataTable1_FirmenLogo.Rows.Add(new object[] { resMan.GetString("String_Code_Logo_06_Fax") });
                 this.dataTable1_FirmenLogo.Rows.Add(new object[] { resMan.GetString("String_Code_Logo_07_email") });
                 this.dataTable1_FirmenLogo.Rows.Add(new object[] { resMan.GetString("String_Code_Logo_08_Web") });
-                this.dataSet_FirmenLogo.WriteXml(xmlLocation);
+                if (!System.IO.File.Exists(xmlLocation))
+                    this.dataSet_FirmenLogo.WriteXml(xmlLocation);
             }
 
             // A file with fewer than eight rows, or a row whose value is not a string (for example
@@ -96,7 +97,7 @@ namespace LanmeVo
 
         /// <summary>
         /// Handler of button_speichern. Clearing first makes the saved file hold exactly the eight
-        /// current field values. Any failure is swallowed, so the user gets no message.
+        /// current field values. A failure is shown to the user.
         /// </summary>
         private void button1_Click(object sender, System.EventArgs e)
         {
@@ -114,9 +115,9 @@ namespace LanmeVo
                 // Replaces the whole file. Rows are written in the order listed above.
                 this.dataSet_FirmenLogo.WriteXml(xmlLocation);
             }
-            catch
+            catch (Exception ex)
             {
-                
+                MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

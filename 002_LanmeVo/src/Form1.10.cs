@@ -232,7 +232,10 @@ namespace LanmeVo
                     //DatenbankÜberprüfung
                     ImportDB(Quelle);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
             }
         }
         public void ImportDB(string Quelle)
@@ -285,7 +288,7 @@ namespace LanmeVo
                         {
                             if (int.TryParse(DBVersionSplitImport[2], out DBVersionPatchImport))
                             {
-                                if ((DBVersionMajorImport >= 1) && (DBVersionMinorImport >= 2) && (DBVersionPatchImport >= 1))
+                                if (new Version(DBVersionMajorImport, DBVersionMinorImport, DBVersionPatchImport) >= new Version(1, 2, 1))
 
                                 {
                                     bVersionCheckOK = true;

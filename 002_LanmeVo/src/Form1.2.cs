@@ -228,8 +228,9 @@ namespace LanmeVo
                     // points.
                     CDL210_Messpunkte = Convert.ToInt32(CDL210_M[1]) / 3;
                     CDL210_Lograte = Convert.ToInt32(CDL210_M[2]);
-                    string zeit = CDL210_M[4] + CDL210_M[5];
-                    // Fields 4 and 5 joined as hex give seconds since 2000-01-01.
+                    string zeit = CDL210_M[4] + CDL210_M[5].PadLeft(4, '0');
+                    // Fields 4 and 5 joined as hex give seconds since 2000-01-01; the low word is
+                    // padded to four digits, as for the LOG220.
                     int dec_arg = Int32.Parse(zeit, System.Globalization.NumberStyles.HexNumber);
                     DateTime dt = new DateTime(2000, 1, 1);
                     TimeSpan span = new TimeSpan();
@@ -615,9 +616,13 @@ namespace LanmeVo
                                     Dgr = B[DatenIndex + 4].ToString("X2") + B[DatenIndex + 5].ToString("X2");
                                     int TLInt = Int32.Parse(Dgr, System.Globalization.NumberStyles.HexNumber);
                                     double TL = DgrInt;
-                                    // The raw first word is tenths of a degree Fahrenheit
-                                    // converted to Celsius, e.g. 770 gives (77-32)/1.8 = 25.0.
-                                    TL = Math.Round(((TL / 10) - 32) / 1.8, 1);
+                                    // The raw first word is tenths of a degree in the logger's
+                                    // unit; Fahrenheit is converted to Celsius, e.g. 770 gives
+                                    // (77-32)/1.8 = 25.0.
+                                    if (TempInF)
+                                        TL = Math.Round(((TL / 10) - 32) / 1.8, 1);
+                                    else
+                                        TL = TL / 10;
                                     Dgr = B[DatenIndex + 6].ToString("X2") + B[DatenIndex + 7].ToString("X2");
                                     int RHInt1 = Int32.Parse(Dgr, System.Globalization.NumberStyles.HexNumber);
                                     // Blocks are padded to 25 records, so records beyond the

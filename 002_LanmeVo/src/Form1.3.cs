@@ -35,8 +35,10 @@ namespace LanmeVo
                 try
                 {
                     int count;                    
-                    // Version and serial number are optional here. If either query throws, the old
-                    // field values stay, and the readout still goes on.
+                    // Version and serial number are optional here. If either query throws, it stays
+                    // empty, as for the other types, and the readout still goes on.
+                    CDL210_Version_DB = "";
+                    CDL210_SerNum_DB = "";
                     try
                     {
                         CDL210_Version_DB = KM410_GetCodeVersion();
@@ -247,8 +249,9 @@ namespace LanmeVo
                                 sql_command.ExecuteNonQuery();
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
 
                         finally
@@ -389,8 +392,8 @@ namespace LanmeVo
                             isFahrenheit = false;
                         // Fields 4 and 5 are joined into one hex number, which counts seconds
                         // since 2000-01-01 00:00. For example, "0001" + "5180" = 0x15180 = 86400
-                        // s, which is 2000-01-02 00:00.
-                        string hex = CDL210_M[4] + CDL210_M[5];
+                        // s, which is 2000-01-02 00:00. The low word is padded to four digits.
+                        string hex = CDL210_M[4] + CDL210_M[5].PadLeft(4, '0');
                         int integer = int.Parse(hex, System.Globalization.NumberStyles.HexNumber);
                         DateTime start = new DateTime(2000, 1, 1);
                         TimeSpan span = new TimeSpan();
@@ -469,18 +472,21 @@ namespace LanmeVo
                             {
 
                                 // On cancel, the stop command is resent every 50 ms as long as
-                                // bytes are still arriving. This drains the device so the port is
-                                // quiet for the next command. The loop then ends with count below
-                                // the target, and the data is discarded.
+                                // bytes are still arriving, at most 10 rounds as for the LOG220.
+                                // This drains the device so the port is quiet for the next command.
+                                // The loop then ends with count below the target, and the data is
+                                // discarded.
                                 if (DatatransferCancel == true)
                                 {
                                     Thread.Sleep(200);
                                     bytes2[0] = (byte)Q[0];
                                     bytes2[1] = CR[0];
-                                    while (ElneroCOM.serialPort1.BytesToRead != 0)
+                                    int deadlock = 10;
+                                    while (ElneroCOM.serialPort1.BytesToRead != 0 && deadlock > 0)
                                     {
                                         ElneroCOM.WriteByte2ComPort(bytes2, 0, bytes2.Length);
                                         Thread.Sleep(50);
+                                        deadlock--;
                                     }
 
                                     break;
@@ -614,8 +620,9 @@ namespace LanmeVo
                                 sql_command.ExecuteNonQuery();
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
 
                         finally
@@ -952,8 +959,9 @@ namespace LanmeVo
                                 sql_command.ExecuteNonQuery();
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
 
                         finally

@@ -85,8 +85,9 @@ namespace LanmeVo
             }
             catch (Exception ex)
             {
-                // A failure in Open or in the create step ends up here. The connection is not
-                // closed on this path.
+                // A failure in Open or in the create step ends up here; the connection is closed
+                // for the next Open.
+                sql_connection.Close();
                 MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -569,9 +570,10 @@ namespace LanmeVo
                     sql_connection.Close();
                     ClearGraphic();
                 }
-                catch
+                catch (Exception ex)
                 {
                     sql_connection.Close();
+                    MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             else
@@ -596,9 +598,10 @@ namespace LanmeVo
                     sql_connection.Close();
                     ClearGraphic();
                 }
-                catch
+                catch (Exception ex)
                 {
                     sql_connection.Close();
+                    MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }

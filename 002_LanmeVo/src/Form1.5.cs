@@ -58,8 +58,8 @@ namespace LanmeVo
 
 
             // Any failure while building the suggested name (closed or missing table, empty
-            // result) is swallowed. The dialog still opens with whatever name was built up to that
-            // point.
+            // result) is swallowed and the connection closed. The dialog still opens with whatever
+            // name was built up to that point.
             try
             {
                 string seriennummer = "";
@@ -91,7 +91,10 @@ namespace LanmeVo
 
                 sql_connection.Close();
             }
-            catch {}
+            catch
+            {
+                sql_connection.Close();
+            }
 
             // Versionsnummer an Dateiname anhaengen:
             try
@@ -182,7 +185,7 @@ namespace LanmeVo
                         sql_command.CommandText = "SELECT * FROM " + QuotedTableName(SelectedDBEntry);
                         sql_reader = sql_command.ExecuteReader(); // query 3
 
-                        // Any exception inside this loop is swallowed by the outer catch. The file
+                        // Any exception inside this loop is shown by the outer catch. The file
                         // then keeps the rows written so far.
                         while (sql_reader.Read())
                         {
@@ -234,11 +237,14 @@ namespace LanmeVo
                     sw.Close();
                     sw.Dispose();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
                 finally
                 {
                     // The finally block runs whether or not the export succeeded, so the file
-                    // handle and the connection are released even after a swallowed error.
+                    // handle and the connection are released even after an error.
                     fs.Close();
                     sql_connection.Close();
                 }
@@ -282,6 +288,7 @@ namespace LanmeVo
                             anzMessreihen = Convert.ToInt32(tmp[1]);
                         }
                     }
+                    sr.Close();
                 }
                 catch { }
             }
@@ -302,6 +309,7 @@ namespace LanmeVo
                         sql_command = sql_connection.CreateCommand();
                         sql_command.CommandText = "SELECT * FROM " + QuotedTableName(SelectedDBEntry);
                         sql_reader = sql_command.ExecuteReader();
+                        sql_reader.Read();
                         DateTime zeitstempel_ST = DateTime.ParseExact(sql_reader["Zeit"].ToString(), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                         sql_reader.Close();
 
@@ -309,6 +317,7 @@ namespace LanmeVo
                         sql_command.CommandText = "SELECT * FROM Messungen WHERE TableID=@TableID";
                         sql_command.Parameters.AddWithValue("@TableID", SelectedDBEntry);
                         sql_reader = sql_command.ExecuteReader();
+                        sql_reader.Read();
                         int log_rate = Convert.ToInt32(sql_reader["Lograte"].ToString());
                         int anz_messwerte = Convert.ToInt32(sql_reader["Messpunkte"].ToString());
                         string logger_sn = sql_reader["SerNum"].ToString();
@@ -364,7 +373,10 @@ namespace LanmeVo
                     sw.Close();
                     sw.Dispose();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
                 finally
                 {
                     fs.Close();
@@ -400,7 +412,10 @@ namespace LanmeVo
                 sql_reader.Close();
                 sql_connection.Close();
             }
-            catch { }
+            catch
+            {
+                sql_connection.Close();
+            }
 
 
             try

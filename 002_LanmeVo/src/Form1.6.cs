@@ -83,7 +83,7 @@ namespace LanmeVo
                 int TargetWidthLogoSelber = 140;
                 // Keeps the logo's aspect ratio at a fixed width of 140: a 560 x 200 bitmap is
                 // drawn at 140 x 50. A bitmap of width 0 throws a DivideByZeroException here,
-                // which the outer catch swallows.
+                // which the outer catch shows.
                 int TargetHeigthLogoSelber = LogoHeight * TargetWidthLogoSelber / LogoWidth;
                 SizeF LogoDestSizeSelber = new SizeF(TargetWidthLogoSelber, TargetHeigthLogoSelber);
                 int Xpos = x + (Right - x -TargetWidthLogoSelber) / 2;
@@ -108,7 +108,7 @@ namespace LanmeVo
                 }
                 // The file must produce at least one table with at least eight rows. Each row's
                 // first column holds one line of the company block. Fewer rows throw, and the
-                // outer catch then ends the page with only the header drawn.
+                // outer catch then shows the error and ends the page with only the header drawn.
                 DataTable Tbl = Ds.Tables[0];
                 DataTableReader Tblread = Tbl.CreateDataReader();
                 
@@ -330,7 +330,10 @@ namespace LanmeVo
                 pen.Dispose();
                 Fill_Header_Footer.Dispose();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
 

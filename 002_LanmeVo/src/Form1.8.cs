@@ -81,11 +81,11 @@ namespace LanmeVo {
 				KundenID.KundenWebsite = s11;
 				KundenID.KundenMessung = s12;
 
-				// Only a direct child whose text equals the surname alone is reused. A customer
-				// shown as "name, first name" gets a new node for each row.
+				// A direct child whose text equals the surname alone is reused only when it is
+				// this customer's own node; every other customer gets a node of its own.
 				NewNode = FindNode(MainNode, s);
 
-				if (NewNode == null) {
+				if (NewNode == null || ((CustomerID)NewNode.Tag).Id != s13) {
 					if (s2 != "")
 						NewNode = MainNode.Nodes.Add(s + ", " + s2);
 					else NewNode = MainNode.Nodes.Add(s);
@@ -366,8 +366,8 @@ namespace LanmeVo {
                 sql_command.Parameters.AddWithValue("@KundenID", Kunde);
                 sql_command.Parameters.AddWithValue("@TableID", SelectedDBEntry);
                 sql_command.ExecuteNonQuery();
-            } catch {
-
+            } catch (Exception ex) {
+                MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             } finally {
                 sql_connection.Close();
                 // The tree is rebuilt even when the update failed, so it always reflects the
@@ -473,8 +473,8 @@ namespace LanmeVo {
 
 				sql_transaction.Dispose();
 
-			} catch {
-
+			} catch (Exception ex) {
+				MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			} finally {
 				sql_connection.Close();
 			}

@@ -176,6 +176,7 @@ namespace LanmeVo
                 }
                 catch (Exception ex)
                 {
+                    sql_connection.Close();
                     MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
@@ -313,6 +314,7 @@ namespace LanmeVo
                 }
                 catch (Exception ex)
                 {
+                    sql_connection.Close();
                     MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
@@ -445,6 +447,7 @@ namespace LanmeVo
                 }
                 catch (Exception ex)
                 {
+                    sql_connection.Close();
                     MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
@@ -578,8 +581,11 @@ namespace LanmeVo
                             toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + PfadOnlineMessung;
                             neueAufzeichnung = true;
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            sql_connection.Close();
+                            MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            this.checkBox_Onlinemessung.Checked = false;
                         }
                     }
                 }
@@ -670,9 +676,11 @@ namespace LanmeVo
                             toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + PfadOnlineMessung;
                             neueAufzeichnung = true;
                         }
-                        catch
+                        catch (Exception ex)
                         {
-
+                            sql_connection.Close();
+                            MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            this.checkBox_Onlinemessung.Checked = false;
                         }
                     }
                 }
@@ -702,9 +710,11 @@ namespace LanmeVo
                         toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + PfadOnlineMessung;
                         neueAufzeichnung = true;
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        sql_connection.Close();
+                        MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        this.checkBox_Onlinemessung.Checked = false;
                     }
                 }
 
@@ -749,7 +759,8 @@ namespace LanmeVo
                 {
                     sql_connection.Open();
                     // The new name uses the latest stored date and time.
-                    // An empty table makes this throw; the catch then keeps the old name.
+                    // An empty table makes this throw; the catch then keeps the old name and closes
+                    // the connection.
                     sql_command.CommandText = "SELECT MAX(Zeit) FROM " + PfadOnlineMessung;
                     DateTime zeit = Convert.ToDateTime(sql_command.ExecuteScalar());
                     string sPfad = "CDL_" + CDL210_SerNum + "_" + zeit.ToString("yyyyMMddHHmmss");
@@ -770,6 +781,7 @@ namespace LanmeVo
                 }
                 catch
                 {
+                    sql_connection.Close();
                 }
 
                 // Schaltflächen aktivieren
@@ -832,7 +844,7 @@ namespace LanmeVo
                     // have no customer.
                     treeView_Kunden.SelectedNode = treeView_Kunden.Nodes[0].Nodes[0].LastNode;
                 }
-                catch { }
+                catch { return; }
                 timer2.Enabled = true;
             }
             else

@@ -125,8 +125,8 @@ namespace LanmeVo
             numericUpDown_Minute.ValueChanged -= new System.EventHandler(this.numericUpDown_Minute_ValueChanged);
 
 
-            // Same carry as for seconds, one step up; going below zero also sets seconds to 59, so
-            // the interval drops by exactly one second.
+            // Same carry as for seconds, one step up; going below zero borrows one hour, so the
+            // interval drops by exactly one minute.
             if (numericUpDown_Minute.Value > 59)
             {
                 numericUpDown_Minute.Value = 0;
@@ -136,7 +136,6 @@ namespace LanmeVo
             {
                 numericUpDown_Stunde.Value--;
                 numericUpDown_Minute.Value = 59;
-                numericUpDown_Sekunde.Value = 59;
             }
             CalculateLograte();
             numericUpDown_Minute.ValueChanged += new System.EventHandler(this.numericUpDown_Minute_ValueChanged);

@@ -165,7 +165,7 @@ namespace LanmeVo
         private void button1_Click(object sender, EventArgs e)
         {
             CheckIPFormat();
-            if ((checkBox_Proxy.Checked && !IPformatOK) && (SettingsCDL210.ProxyPswd.Length < 27))
+            if (checkBox_Proxy.Checked && !IPformatOK)
             {
                 MessageBox.Show(resMan.GetString("String_Code_Proxy"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

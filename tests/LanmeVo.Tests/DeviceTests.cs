@@ -47,6 +47,25 @@ public class DeviceTests
         });
     }
 
+    [Fact]
+    public void OnlineMeasurementThatCannotTakeItsFinalNameKeepsItsNameAndTheWindowWorking()
+    {
+        App.Reset();
+        App.Logger("LOG220", "log220.txt");
+        App.Run(form =>
+        {
+            CheckBox online = form.Get<CheckBox>("checkBox_Onlinemessung");
+            online.Checked = true;
+            string table = (string)App.Sql("SELECT TableID FROM Messungen").Single();
+            // a recording is already stored under the name that the last reading gives
+            DateTime last = DateTime.ParseExact((string)App.Sql("SELECT MAX(Zeit) FROM " + table)[0], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            App.Sql("CREATE TABLE IF NOT EXISTS LOG220_22012345_" + last.ToString("yyyyMMddHHmmss") + " (Zeit varchar(20), TL double, RH double, TLext double)");
+            online.Checked = false;
+            Assert.Equal(new object[] { table }, App.Sql("SELECT TableID FROM Messungen").ToArray());
+            Assert.Contains(table, form.Get<TreeView>("treeView_Kunden").Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+        });
+    }
+
     [Theory]
     [InlineData("CDL210", "cdl210.txt", "60")]
     [InlineData("KM410", "km410.txt", "120")]

@@ -123,6 +123,14 @@ public class ExportImportTests
             Row(1, start, "1483", "23.9", "45.5", "11.4") }, lines.Take(10));
         Assert.Equal(Row(6, start.AddMinutes(5), "1560", "24.2", "45.6", "11.7"), lines.Last());
         Assert.Equal(15, lines.Length);
+        // A time the export cannot read is reported.
+        App.Sql("UPDATE CDL_12345678_20240916163804 SET Zeit='16.09.2024 16:33'");
+        App.Run(form =>
+        {
+            Dialogs(FileName(form.Get<SaveFileDialog>("saveFileDialog1"), csv + ".2"));
+            form.Press("csvToolStripMenuItem");
+        });
+        Assert.Contains("FormatException", App.Messages.Single());
     }
 
     [Fact]
@@ -238,11 +246,14 @@ public class ExportImportTests
                 Assert.Equal(new[] { Refused }, App.Messages);
                 App.Messages.Clear();
             }
-            bool shown = false;
-            Dialogs(FileName(open, Source("1.2.1", true)), On<DatenImport>(d => { shown = true; d.Press("button_Abbrechen"); }));
-            form.Press("importToolStripMenuItem");
-            Assert.True(shown);
-            Assert.Empty(App.Messages);
+            foreach (string version in new[] { "1.2.1", "2.0.0" }) // a newer version, whatever its lower parts
+            {
+                bool shown = false;
+                Dialogs(FileName(open, Source(version, true)), On<DatenImport>(d => { shown = true; d.Press("button_Abbrechen"); }));
+                form.Press("importToolStripMenuItem");
+                Assert.True(shown);
+                Assert.Empty(App.Messages);
+            }
         });
     }
 
@@ -304,6 +315,17 @@ public class ExportImportTests
             "echo $(getent passwd $(id -un) | cut -d: -f6)/PDF");
     }
 
+    /// <summary>Chooses the printer PDF in the window's print dialog and prints.</summary>
+    static Tuple<Func<Form, bool>, Action<Form>> PrintOnPdf(Form1 form)
+    {
+        PrintDialog print = form.Get<PrintDialog>("printDialog1");
+        return Tuple.Create<Func<Form, bool>, Action<Form>>(d => d == Field<Form>(print, "form"), d =>
+        {
+            Field<ComboBox>(print, "printer_combo").SelectedItem = "PDF";
+            Field<Button>(print, "accept_button").PerformClick();
+        });
+    }
+
     [Fact]
     public void PrintedReportHoldsLetterheadCustomerTitleAndHeader()
     {
@@ -333,12 +355,7 @@ public class ExportImportTests
             RightClick(form, recording);
             box.SelectedIndex = box.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Muster, Max");
 
-            PrintDialog print = form.Get<PrintDialog>("printDialog1");
-            Dialogs(Tuple.Create<Func<Form, bool>, Action<Form>>(d => d == Field<Form>(print, "form"), d =>
-            {
-                Field<ComboBox>(print, "printer_combo").SelectedItem = "PDF";
-                Field<Button>(print, "accept_button").PerformClick();
-            }));
+            Dialogs(PrintOnPdf(form));
             printed = DateTime.Now;
             form.Press("druckenToolStripMenuItem");
         });
@@ -358,6 +375,21 @@ public class ExportImportTests
         Assert.Contains(lines, l => l.Contains("Muster, Max") && l.Contains("Messdienst Nord"));
         Assert.Contains(lines, l => l.Contains("20095 Hamburg"));
         Assert.Contains(lines, l => l.Contains("Ort, Datum") && l.Contains("Prüfer") && l.Contains("Unterschrift"));
+
+        // A letterhead of three lines cannot be printed, and a letterhead that cannot be saved: each is reported.
+        string xml = Path.Combine(App.DataPath, "CompanyLogo.xml");
+        File.WriteAllText(xml, "<NewDataSet><Firma><Zeile>A</Zeile></Firma><Firma><Zeile>B</Zeile></Firma><Firma><Zeile>C</Zeile></Firma></NewDataSet>");
+        App.Run(form =>
+        {
+            Dialogs(PrintOnPdf(form));
+            form.Press("druckenToolStripMenuItem");
+            File.Delete(xml);
+            Directory.CreateDirectory(xml);
+            Dialogs(On<Firmenlogo_de_DE>(d => { d.Press("button_speichern"); d.Press("button_schliessen"); }));
+            form.Press("firmenlogoToolStripMenuItem");
+        });
+        Assert.Equal(2, App.Messages.Count);
+        Assert.Contains("IndexOutOfRangeException", App.Messages[0]);
     }
 
     [Fact]

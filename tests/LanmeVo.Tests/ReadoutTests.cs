@@ -53,18 +53,28 @@ public class ReadoutTests
             // Another logger on the port: its curves are drawn without the LOG220's external temperatures (S8).
             App.Logger("CDL210", cdl210);
             ReadsRecording(form, cdl210, "CDL_12345678_20240916163804", "V3.5", "TL", "CO2", "RH");
+            // A start time whose low word the logger sends with fewer than four hex digits ("123").
+            string early = Recording("early.txt", "serial=12345678\nstart=2024-09-16 14:45:55\nrate=60\nunit=C", "23.9 1483 45.5", "24.0 1490 45.1");
+            App.Logger("CDL210", early);
+            ReadsRecording(form, early, "CDL_12345678_20240916144655", "V3.5", "TL", "CO2", "RH");
         });
     }
 
     [Fact]
-    public void KM410ReadoutDecodesBlocksOfTenthsOfFahrenheit()
+    public void KM410ReadoutDecodesBlocksOfTenthsInTheLoggersUnit()
     {
         App.Reset();
         // 30 points: two blocks, the second padded; temperatures below 0 degC
         string km410 = Recording("km410.txt", "serial=0000012345\nstart=2024-11-05 14:20:00\nrate=120\nunit=F",
             Enumerable.Range(0, 30).Select(k => string.Format(Inv, "{0:0.0} {1:0.0} {2} {3}", -5 + 1.3 * k, 30 + 1.7 * k, k % 7, 400 + 37 * k)).ToArray());
         App.Logger("KM410", km410);
-        App.Run(form => ReadsRecording(form, km410, "KM410_0000012345_20241105151800", "V1.23", "TL", "RH", "CO", "CO2"));
+        string celsius = Recording("km410c.txt", "serial=0000012345\nstart=2024-11-05 14:20:00\nrate=120\nunit=C", "25.0 45.5 3 800", "25.3 44.9 4 842");
+        App.Run(form =>
+        {
+            ReadsRecording(form, km410, "KM410_0000012345_20241105151800", "V1.23", "TL", "RH", "CO", "CO2");
+            App.Logger("KM410", celsius);
+            ReadsRecording(form, celsius, "KM410_0000012345_20241105142200", "V1.23", "TL", "RH", "CO", "CO2");
+        });
     }
 
     [Fact]

@@ -121,6 +121,32 @@ public class UpdateTests
         proxy.Stop();
     }
 
+    [Fact]
+    public void ProxyDialogRefusesAnInvalidAddress()
+    {
+        App.Reset(() => Save(s => s.Proxyserver = "True"));
+        bool posted = false, refused = false;
+        App.OnDialog = d =>
+        {
+            if (!(d is LanmeVo.Proxyserver)) return false;
+            if (!posted) d.BeginInvoke(new Action(() =>
+            {
+                Type(d, "maskedTextBox_passwort", "geheim");
+                Type(d, "maskedTextBox_IPadresse", "127.0.0");
+                d.Press("button_OK");
+                refused = d.Visible;
+                Type(d, "maskedTextBox_IPadresse", "127.0.0.1");
+                d.Press("button_OK");
+            }));
+            posted = true;
+            return true;
+        };
+        App.Run(form => form.Press("proxyserverToolStripMenuItem"));
+        Assert.True(refused);
+        Assert.Single(App.Messages, "Die Proxy-Angaben sind ungültig oder unvollständig.");
+        Assert.Equal("127.0.0.1", new LanmeVo.Properties.Settings().ProxyIP);
+    }
+
     /// <summary>Types text into a field of a dialog and leaves it, as a user does.</summary>
     static void Type(Form dialog, string field, string text)
     {
