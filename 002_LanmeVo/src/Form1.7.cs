@@ -147,15 +147,14 @@ namespace LanmeVo
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
                 // VACUUM runs in finally so the file is compacted even when a migration step
-                // throws partway; the empty catch means such a table is skipped without any
-                // message.
+                // throws partway; the error is shown, and the tables after it stay unconverted.
                 sql_command.CommandText = "VACUUM";
                 sql_command.ExecuteNonQuery();
                 sql_connection.Close();
@@ -167,6 +166,7 @@ namespace LanmeVo
         private void CheckDBSpalten()
         {
             string CreateTable = string.Empty;  //zu erstellende Tabelle
+            SQLiteTransaction Transaktion = null;
 
             //////Kunden Tabelle prüfen (KundenID (long))
             try
@@ -240,14 +240,14 @@ namespace LanmeVo
 
                     //Kunden lesen
                     sql_command.CommandText = "SELECT *  FROM Kunden";
-                    // Every customer row is loaded into memory before DROP TABLE; if anything
-                    // throws between the drop and the re-inserts, the empty catch below leaves the
-                    // table lost or only partly restored.
+                    // Every customer row is loaded into memory before DROP TABLE; the drop and the
+                    // re-inserts are one transaction, so a failure leaves the old table as it was.
                     sql_adapter = new SQLiteDataAdapter(sql_command.CommandText, sql_connection);
                     DataTable dtKunden = new DataTable();
                     sql_adapter.Fill(dtKunden);
 
                     //Tabelle löschen
+                    Transaktion = sql_connection.BeginTransaction();
                     sql_command.CommandText = "DROP TABLE Kunden";
                     sql_command.ExecuteNonQuery();
 
@@ -285,10 +285,13 @@ namespace LanmeVo
                         }
                         sql_command.ExecuteNonQuery();
                     }
+                    Transaktion.Commit();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (Transaktion != null) Transaktion.Rollback();
+                MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {

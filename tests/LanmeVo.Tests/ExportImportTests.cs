@@ -212,6 +212,34 @@ public class ExportImportTests
         });
         Assert.Equal(new object[] { 5L }, App.Sql("SELECT COUNT(*) FROM " + table).ToArray());
         Assert.Equal(new object[] { "Weg 1" }, App.Sql("SELECT KundenAdresse FROM Kunden JOIN Messungen USING (KundenID) WHERE TableID='" + table + "'").ToArray());
+
+        Action again = () => App.Run(form =>
+        {
+            App.Answers.Enqueue(DialogResult.Yes); // overwrite
+            Dialogs(FileName(form.Get<OpenFileDialog>("openFileDialog1"), db), Tuple.Create<Func<Form, bool>, Action<Form>>(
+                d => d is DatenImport && d.Get<DataGridView>("dataGridView1").DataSource != null, d => // loaded
+            {
+                d.Get<CheckBox>("checkBox_AlleMarkieren").Checked = true;
+                d.Press("button_Übernahme");
+            }));
+            form.Press("importToolStripMenuItem");
+        });
+        // the series, already here, is overwritten with a customer new to this database
+        App.Sql("UPDATE Kunden SET KundenName='Beispiel' WHERE KundenID=7", db);
+        again();
+        Assert.Equal(new object[] { "Beispiel" }, App.Sql("SELECT KundenName FROM Kunden JOIN Messungen USING (KundenID) WHERE TableID='" + table + "'").ToArray());
+        // the source's series has another column layout
+        App.Sql("ALTER TABLE " + table + " ADD Extra double", db);
+        again();
+        Assert.Equal(new object[] { 5L }, App.Sql("SELECT COUNT(*) FROM " + table).ToArray());
+        Assert.Contains(App.Messages, m => m.Contains("5 values"));
+        // the source's customers are in an older layout, without Messung
+        App.Sql("UPDATE Kunden SET KundenName='Neu' WHERE KundenID=7", db);
+        App.Sql("ALTER TABLE Kunden DROP COLUMN Messung", db);
+        again();
+        Assert.Equal(new object[] { "Neu" }, App.Sql("SELECT KundenName FROM Kunden WHERE KundenID=7", db).ToArray());
+        Assert.Contains(App.Messages, m => m.Contains("Kunden.Messung"));
+        Assert.Contains(App.Messages, m => m.Contains("no such column: Messung"));
     }
 
     /// <summary>An exported database of the given stored version, with or without a recording.</summary>

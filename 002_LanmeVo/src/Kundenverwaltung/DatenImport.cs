@@ -49,11 +49,12 @@ namespace Kundenverwaltung
             sql_command = sql_connection.CreateCommand();
 
             sql_connection.Open();
+            SQLiteTransaction Transaktion = sql_connection.BeginTransaction();
 
             try
             {
                 // The rows are read into memory first because the table is dropped and recreated
-                // below.
+                // below, in one transaction, so a failure leaves the old table as it was.
                 sql_command.CommandText = "SELECT *  FROM Kunden";
                 sql_adapter = new SQLiteDataAdapter(sql_command.CommandText, sql_connection);
                 DataTable DT = new DataTable();
@@ -112,9 +113,12 @@ namespace Kundenverwaltung
                     }
                     sql_command.ExecuteNonQuery();
                 }
+                Transaktion.Commit();
             }
-            catch
+            catch (Exception ex)
             {
+                Transaktion.Rollback();
+                MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
 	    // The inner join leaves out any series whose KundenID has no customer row.
@@ -123,7 +127,7 @@ namespace Kundenverwaltung
 
 	    Temp_DT = new DataTable();
 	    Temp_DT_1 = new DataTable();
-	    // Any failure in the layout step is swallowed, and loading still reaches this query.
+	    // After a failure in the layout step, shown above, loading still reaches this query.
 	    sql_adapter.Fill(Temp_DT_1);
 	    
 	    Temp_DT.Columns.Add("Datei", typeof(string));
@@ -243,9 +247,8 @@ namespace Kundenverwaltung
 			    sql_command.CommandText = "INSERT INTO Kunden (KundenNummer, KundenName, KundenVorname, KundenAdresse, KundenPLZ, KundenOrt, KundenLand, KundenTel, KundenFax, KundenEmail, KundenWebsite, Messung) SELECT KundenNummer, KundenName, KundenVorname, KundenAdresse, KundenPLZ, KundenOrt, KundenLand, KundenTel, KundenFax, KundenEmail, KundenWebsite, Messung FROM DBImport.Kunden WHERE KundenID='"+ G + "'";
 			    sql_command.ExecuteNonQuery();
 
-			    // If the series is not yet in the target, this returns no row and F keeps MAX+1,
-			    // the ID just assigned. If the series exists, F takes its current KundenID.
-			    sql_command.CommandText = "SELECT KundenID FROM Messungen WHERE TableID=@TableID";
+			    // F takes the ID just assigned to the copied customer.
+			    sql_command.CommandText = "SELECT last_insert_rowid() AS KundenID";
 			}
 			else
 			{
@@ -261,9 +264,9 @@ namespace Kundenverwaltung
 			    }
 			    sql_reader.Close();
 			    
-			    // A failure inside this block skips only the rest of this series, and the loop
-			    // goes on with the next row. Statements already run for the series stay, as no
-			    // transaction wraps them.
+			    // A failure inside this block undoes the series' statements in it and is shown,
+			    // and the loop goes on with the next row.
+			    SQLiteTransaction Transaktion = sql_connection.BeginTransaction();
 			    try
 			    {
 			    List<string> listTableNames = new List<string>();
@@ -347,14 +350,19 @@ namespace Kundenverwaltung
 				sql_command.CommandText = "UPDATE Messungen SET KundenID='" + F + "' WHERE TableID=@TableID";
 				sql_command.ExecuteNonQuery();
 			    }
+			    Transaktion.Commit();
 			    }
-			    catch
-			    {}
+			    catch (Exception ex)
+			    {
+				Transaktion.Rollback();
+				MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			    }
 		   }
 		}
 	    }
-	    catch
+	    catch (Exception ex)
 	    {
+		MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 	    }
 	    finally
 	    {
