@@ -80,11 +80,15 @@ public class ExportImportTests
         return Tuple.Create<Func<Form, bool>, Action<Form>>(d => d is T, d => act((T)d));
     }
 
+    /// <summary>The name a file dialog suggested before FileName typed over it.</summary>
+    static string Suggested;
+
     /// <summary>Types a full path into a file dialog of the window and confirms it.</summary>
     static Tuple<Func<Form, bool>, Action<Form>> FileName(CommonDialog dialog, string path)
     {
         return Tuple.Create<Func<Form, bool>, Action<Form>>(d => d == Field<Form>(dialog, "form"), d =>
         {
+            Suggested = Field<ComboBox>(dialog, "fileNameComboBox").Text;
             Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
             Field<Button>(dialog, "openSaveButton").PerformClick();
         });
@@ -123,6 +127,7 @@ public class ExportImportTests
             Row(1, start, "1483", "23.9", "45.5", "11.4") }, lines.Take(10));
         Assert.Equal(Row(6, start.AddMinutes(5), "1560", "24.2", "45.6", "11.7"), lines.Last());
         Assert.Equal(15, lines.Length);
+        Assert.Equal("LanmeVo_12345678_2024_09_16_1_2_1", Suggested);
         // A time the export cannot read is reported.
         App.Sql("UPDATE CDL_12345678_20240916163804 SET Zeit='16.09.2024 16:33'");
         App.Run(form =>
@@ -175,6 +180,7 @@ public class ExportImportTests
             Dialogs(FileName(form.Get<SaveFileDialog>("saveFileDialog1"), db));
             form.Press("dbToolStripMenuItem");
         });
+        Assert.Equal("Elnero_IAQ_12345678_1_2_1", Suggested);
         Assert.Equal(new object[] { table }, App.Sql("SELECT TableID FROM Messungen", db).ToArray());
         Assert.Equal(new object[] { 6L }, App.Sql("SELECT COUNT(*) FROM " + table, db).ToArray());
     }
