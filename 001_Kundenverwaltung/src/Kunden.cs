@@ -74,8 +74,8 @@ namespace Kundenverwaltung
         private bool UpdateMode;
 
         /// <summary>
-        /// This holds the customer last loaded by LoadCustSet, overwritten by the box contents on
-        /// OK. Its ID selects the row for update and delete.
+        /// This holds the customer last loaded by LoadCustSet (emptied by New), overwritten by the
+        /// box contents on OK. Its ID selects the row for update and delete.
         /// </summary>
         public CustomerID CurrentCustomer;
         #endregion
@@ -267,15 +267,10 @@ namespace Kundenverwaltung
                 Kunden.KundenWebsite = Website;
                 Kunden.KundenMessung = IDs;
 
-                //Prüfung ob bereits ein Dateinknoten mit Namen im Zweig vorhanden ist.
-                //Damit die Knoten nicht doppelt auftauchen.
-                TreeNode FindedNode = FindNode(MainNode, Name);
+                // Every row is a customer of its own (KundenID is unique), so each row gets a node,
+                // also when other customers share its name.
+                TreeNode FindedNode = null;
 
-                // A node is skipped only when a direct child of the root already has exactly the
-                // text Name. Nodes with a first name are labelled "Name, Vorname", so rows "Meier,
-                // Anna" and "Meier, Otto" both get nodes. A row without a first name sorts before
-                // rows of the same name, so once a node "Meier" exists, every later row named
-                // Meier gets none.
                 if (FindedNode == null)
                 {
                     if (Vorname != "")
@@ -421,9 +416,9 @@ namespace Kundenverwaltung
             // - Aktivierung Ok und Abbrechen
             // - Änderungen am Inhalt der Infobox möglich
             UpdateMode = false;
-            // Neither the boxes nor CurrentCustomer are reset here. A new record therefore starts
-            // from the last shown customer's values, including KundenLand and KundenMessung, which
-            // have no box and are inserted as they stand.
+            // A new record starts empty, not from the last shown customer.
+            CurrentCustomer = new CustomerID();
+            ClearInfoBox();
             treeView_Kunden.Enabled = false;
             NewBut.Visible = false;
             ChangeBut.Visible = false;
@@ -480,19 +475,19 @@ namespace Kundenverwaltung
             {
                 //Wurde der Knopf ändern betätigt kann der aktuell ausgewählte Kunde geändert werden.
                 //Schreibt vorhandenen Datensatz in die Datenbank
-                SaveCustSet(CurrentCustomer.ID);
+                if (!SaveCustSet(CurrentCustomer.ID)) return;
             }
             else
             {
                 //Schreibt neuen Datensatz in die Datenbank
-                SaveCustSet(0);
+                if (!SaveCustSet(0)) return;
             }
-            // This also runs when SaveCustSet refused a duplicate number, so the entered values
-            // are cleared from the boxes and edit mode ends.
+            // A refused duplicate number returns above, so the entered values stay in the boxes
+            // and edit mode goes on.
             FillCustomerTree();
         }
 
-        private void SaveCustSet(int vid)
+        private bool SaveCustSet(int vid)
         {
             bool CustomerNum = false;
 
@@ -502,8 +497,8 @@ namespace Kundenverwaltung
             //Datenbank holen und lesen
             sql_command = new SQLiteCommand(sql_connection);
             // vid 0 means a new record. The check compares every stored KundenNummer with the
-            // entered one by exact, case-sensitive string equality. It runs only here; the update
-            // branch writes KundenNummer without it.
+            // entered one by exact, case-sensitive string equality. The update branch checks the
+            // other rows in the same way before it writes.
             if (vid == 0)
             {
                 //Datenbank lesen um zu schauen ob die Kundennummer bereits vergeben wurde, KundenNummer muss eindeutig sein.
@@ -587,6 +582,15 @@ namespace Kundenverwaltung
             }
             else
             {
+                sql_command.CommandText = "SELECT COUNT(*) FROM Kunden WHERE KundenNummer = @Wert AND KundenId <> @KundenId";
+                sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenNummer);
+                sql_command.Parameters.AddWithValue("@KundenId", vid);
+                if (Convert.ToInt32(sql_command.ExecuteScalar()) > 0)
+                {
+                    MessageBox.Show("Kundennummer bereits vergeben!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    sql_connection.Close();
+                    return false;
+                }
                 // There is one statement per column and no transaction. If one statement fails,
                 // the columns written before it keep their new values. vid is an int, so the
                 // concatenated WHERE clause holds only digits.
@@ -668,13 +672,14 @@ namespace Kundenverwaltung
             }
             //Datenbank schließen
             sql_connection.Close();
+            return !CustomerNum;
         }
 
         //Übernimmt die Eingaben der Maskenfelder in den aktuellen Kunden
         private void UpdateCurrentCustomer()
         {
             // Only the ten boxes are copied. ID, KundenLand and KundenMessung keep the values from
-            // the last LoadCustSet, so an update writes them back unchanged.
+            // the last LoadCustSet (or New), so an update writes them back unchanged.
             CurrentCustomer.KundenName = CustomerNameMtb.Text;
             CurrentCustomer.KundenNummer = CustomerNumMtb.Text;
             CurrentCustomer.KundenVorname = CustomerVornameMtb.Text;

@@ -323,15 +323,39 @@ public class ExportImportTests
             Assert.Equal(new[] { table }, tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Muster, Erika").Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new object[] { "Erika" }, App.Sql("SELECT KundenVorname FROM Kunden JOIN Messungen USING (KundenID) WHERE TableID='" + table + "'").ToArray());
 
-            App.Answers.Enqueue(DialogResult.Yes);
+            foreach (DialogResult answer in new[] { DialogResult.OK, DialogResult.Yes, DialogResult.Yes }) App.Answers.Enqueue(answer);
+            string[] customers = null;
+            object[] numbers = null;
             Dialogs(On<Kunden>(d =>
             {
-                Click(d.Get<TreeView>("treeView_Kunden").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Muster, Erika"));
-                d.Press("DelBut");
+                TreeView kunden = d.Get<TreeView>("treeView_Kunden");
+                Click(kunden.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Muster, Erika"));
+                // a new customer starts empty, and one without first name hides no other of that name
+                d.Press("NewBut");
+                d.Get<MaskedTextBox>("CustomerNumMtb").Text = "K-2";
+                d.Get<MaskedTextBox>("CustomerNameMtb").Text = "Muster";
+                d.Press("OkBut");
+                TreeNode[] shown = kunden.Nodes[0].Nodes.Cast<TreeNode>().ToArray();
+                customers = shown.Select(n => n.Text).ToArray();
+                // a number of another customer is refused on a change too
+                Click(shown[1]);
+                d.Press("ChangeBut");
+                d.Get<MaskedTextBox>("CustomerNumMtb").Text = "K-1";
+                d.Press("OkBut");
+                d.Press("CancelBut");
+                numbers = App.Sql("SELECT KundenNummer FROM Kunden ORDER BY KundenID").ToArray();
+                for (int i = 0; i < 2; i++)
+                {
+                    Click(kunden.Nodes[0].LastNode);
+                    d.Press("DelBut");
+                }
                 d.Close();
             }));
             form.Press("kundenverwaltungToolStripMenuItem");
-            Assert.Equal(new[] { "Soll der ausgewählte Kunde mit allen zugehörigen Messungen gelöscht werden?" }, App.Messages);
+            Assert.Equal(new[] { "0", "Muster", "Muster, Erika" }, customers);
+            Assert.Equal(new object[] { "0", "K-1", "K-2" }, numbers);
+            string delete = "Soll der ausgewählte Kunde mit allen zugehörigen Messungen gelöscht werden?";
+            Assert.Equal(new[] { "Kundennummer bereits vergeben!", delete, delete }, App.Messages);
             Assert.Equal(new[] { "0" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Empty(tree.Nodes[0].Nodes[0].Nodes);
             Assert.Empty(App.Sql("SELECT name FROM sqlite_master WHERE name='" + table + "'"));
