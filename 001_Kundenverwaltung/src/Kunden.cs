@@ -267,11 +267,15 @@ namespace Kundenverwaltung
                 Kunden.KundenWebsite = Website;
                 Kunden.KundenMessung = IDs;
 
-                // Every row is a customer of its own (KundenID is unique), so each row gets a node,
-                // also when other customers share its name.
-                TreeNode FindedNode = null;
+                //Prüfung ob bereits ein Dateinknoten mit Namen im Zweig vorhanden ist.
+                //Damit die Knoten nicht doppelt auftauchen.
+                TreeNode FindedNode = FindNode(MainNode, Name);
 
-                if (FindedNode == null)
+                // A node is reused only when a direct child of the root already has exactly the
+                // text Name and is this customer's own node. Every row is a customer of its own
+                // (KundenID is unique), so every other row gets a node, also when it shares the
+                // name.
+                if (FindedNode == null || ((CustomerID)FindedNode.Tag).ID != ID)
                 {
                     if (Vorname != "")
                     {

@@ -397,8 +397,9 @@ namespace LanmeVo
                     sql_command.ExecuteNonQuery();
                     sql_command.Parameters.Clear();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 finally
                 {
