@@ -14,8 +14,8 @@ public class LanguageTests
     [Fact]
     public void EveryKeyTheCodeReadsHasATextInEachLanguage()
     {
-        string[] keys = new[] { "001_Kundenverwaltung", "002_LanmeVo" }
-            .SelectMany(part => Directory.GetFiles(Path.Combine(App.Repo, part, "src"), "*.cs", SearchOption.AllDirectories))
+        string[] keys = new[] { "Kundenverwaltung", "002_LanmeVo/src" }
+            .SelectMany(part => Directory.GetFiles(Path.Combine(App.Repo, part), "*.cs", SearchOption.AllDirectories))
             .SelectMany(file => Regex.Matches(File.ReadAllText(file), "GetString\\(\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value))
             .Distinct().ToArray();
         Assert.True(keys.Length > 200);
