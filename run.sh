@@ -6,7 +6,7 @@ set -e
 repo=$(cd "$(dirname "$0")" && pwd)
 type=${1:-CDL210}
 recording=$(realpath "${2:-$repo/stubs/${type,,}.txt}")
-dotnet build -v q -nologo "$repo/002_LanmeVo/src/LanmeVo.csproj" >/dev/null
+dotnet build -v q -nologo "$repo/LanmeVo/LanmeVo.csproj" >/dev/null
 mkdir -p "$repo/run" && cd "$repo/run"
 gcc -shared -fPIC -o libmodemlines.so "$repo/stubs/modemlines.c" -ldl
 socat PTY,link=COM3,raw,echo=0 "EXEC:python3 $repo/stubs/logger.py $type $recording" &
@@ -17,7 +17,7 @@ pgrep -x cupsd >/dev/null || cupsd || true
 for i in $(seq 25); do lpstat -r 2>/dev/null | grep -q 'is running' && break; sleep 0.2; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null || true
 sleep 1
-exe=$repo/002_LanmeVo/src/bin/Debug/net48/LanmeVo.exe
+exe=$repo/LanmeVo/bin/Debug/net48/LanmeVo.exe
 LD_PRELOAD=$PWD/libmodemlines.so MONO_IOMAP=all mono "$exe"
 # A language change restarts the program in a new process.
 while pgrep -f "$exe" >/dev/null; do sleep 1; done

@@ -14,7 +14,7 @@ public class LanguageTests
     [Fact]
     public void EveryKeyTheCodeReadsHasATextInEachLanguage()
     {
-        string[] keys = new[] { "Kundenverwaltung", "002_LanmeVo/src" }
+        string[] keys = new[] { "Kundenverwaltung", "LanmeVo" }
             .SelectMany(part => Directory.GetFiles(Path.Combine(App.Repo, part), "*.cs", SearchOption.AllDirectories))
             .SelectMany(file => Regex.Matches(File.ReadAllText(file), "GetString\\(\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value))
             .Distinct().ToArray();
