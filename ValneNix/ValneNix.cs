@@ -75,22 +75,22 @@ namespace ValneNix
         public const UInt32 FT_LIST_ALL = 0x20000000;
         public const UInt32 FT_OPEN_BY_SERIAL_NUMBER = 1;
         public const UInt32 FT_OPEN_BY_DESCRIPTION = 2;
-        public const byte FT_BITS_8 = (byte)8;
-        public const byte FT_BITS_7 = (byte)7;
-        public const byte FT_BITS_6 = (byte)6;
-        public const byte FT_BITS_5 = (byte)5;
+        public const byte FT_BITS_8 = 8;
+        public const byte FT_BITS_7 = 7;
+        public const byte FT_BITS_6 = 6;
+        public const byte FT_BITS_5 = 5;
         /// <summary>
         /// Stop-bit values are driver codes, not counts: 0 means one stop bit and 1 means one and a
         /// half.
         /// </summary>
-        public const byte FT_STOP_BITS_1 = (byte)0;
-        public const byte FT_STOP_BITS_1_5 = (byte)1;
-        public const byte FT_STOP_BITS_2 = (byte)2;
-        public const byte FT_PARITY_NONE = (byte)0;
-        public const byte FT_PARITY_ODD = (byte)1;
-        public const byte FT_PARITY_EVEN = (byte)2;
-        public const byte FT_PARITY_MARK = (byte)3;
-        public const byte FT_PARITY_SPACE = (byte)4;
+        public const byte FT_STOP_BITS_1 = 0;
+        public const byte FT_STOP_BITS_1_5 = 1;
+        public const byte FT_STOP_BITS_2 = 2;
+        public const byte FT_PARITY_NONE = 0;
+        public const byte FT_PARITY_ODD = 1;
+        public const byte FT_PARITY_EVEN = 2;
+        public const byte FT_PARITY_MARK = 3;
+        public const byte FT_PARITY_SPACE = 4;
         public const UInt16 FT_FLOW_NONE = (0x0000);
         public const UInt16 FT_FLOW_RTS_CTS = (0x0100);
         public const UInt16 FT_FLOW_DTR_DSR = (0x0200);
@@ -174,7 +174,7 @@ namespace ValneNix
         private static extern unsafe FT_STATUS FT_Write(
             UInt32 ftHandle,
             void* lpBuffer,
-            UInt32 dwBytesToRead,
+            UInt32 dwBytesToWrite,
             ref UInt32 lpdwBytesWritten
             );
 
@@ -418,10 +418,9 @@ namespace ValneNix
 
             // Searches all PnP-Devices for the desired ports
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnpEntity");
-            int countet = 0;
+            int count = 0;
             foreach (ManagementObject port in searcher.Get())
             {
-                string deviceName = string.Empty;
                 string Caption = string.Empty;
 
                 string dStatus = string.Empty; 
@@ -430,9 +429,6 @@ namespace ValneNix
       
                 if (port["Caption"] != null)
                     Caption = port["Caption"].ToString();
-
-                if (port["Manufacturer"] != null)
-                    deviceName = port["Manufacturer"].ToString();
 
                 if (port["Status"] != null)
                     dStatus = port["Status"].ToString();
@@ -458,11 +454,11 @@ namespace ValneNix
                     if (strManufacturer.StartsWith("Silicon Labs"))
                         strManufacturer = "Elnero USB-Port";
 
-                    zwport[countet] = strDescription + "(" + strManufacturer + ")";
-                    countet++;
+                    zwport[count] = strDescription + "(" + strManufacturer + ")";
+                    count++;
                 }
             }
-            string[] zwportA = new string[countet];
+            string[] zwportA = new string[count];
             for (int i = 0; i < zwportA.Length; i++)
             {
                 zwportA[i] = zwport[i];
@@ -477,7 +473,7 @@ namespace ValneNix
         /// <summary>
         /// Opens the skt. com port
         /// </summary>
-        /// <param localName="PortName">the port to open, for exsample: "COM1"</param>
+        /// <param name="PortName">the port to open, for exsample: "COM1"</param>
         /// <returns></returns>
         public byte openPort(string PortName, int Baudrate)
         {
@@ -520,7 +516,7 @@ namespace ValneNix
         /// <summary>
         /// Closes the skt. com port
         /// </summary>
-        /// <param localName="PortName">the port to close, for exsample: "COM1"</param>
+        /// <param name="PortName">the port to close, for exsample: "COM1"</param>
         /// <returns></returns>
         public byte closePort(string PortName)
         {
@@ -606,7 +602,7 @@ namespace ValneNix
 
             }
 
-            return (int)zWert;
+            return zWert;
         }
 
         /// <summary>
@@ -835,8 +831,6 @@ namespace ValneNix
             byte[] cBuf2 = new byte[0];
             bool zWertok = true;
             UInt32 dwBytesRead = 0;
-            
-            ASCIIEncoding ascii = new ASCIIEncoding();
 
             // Timeout is in milliseconds. It stays set on the handle and applies to later FT_Read
             // calls as well, including ReadThread's.
@@ -940,10 +934,9 @@ namespace ValneNix
                 uiFlags = uiFlags & ~FT_LIST_ALL;
                 if (uiFlags != 0)
                 {
-                    ASCIIEncoding ascii = new ASCIIEncoding();
                     // The description is sent as NUL-terminated ASCII bytes, so any non-ASCII character becomes
                     // '?'.
-                    byte[] buffer = ascii.GetBytes(Device + "\0");
+                    byte[] buffer = Encoding.ASCII.GetBytes(Device + "\0");
                     fixed (byte* pArg1 = buffer)
                     {
                         ftStatus = FT_OpenEx(pArg1, uiFlags, ref m_hPort);
@@ -989,10 +982,9 @@ namespace ValneNix
         {
             UInt32 dwBytesSent = 0;
             FT_STATUS ftStatus = FT_STATUS.FT_OTHER_ERROR;
-            int Length = cBuf.Length;
             fixed (byte* pcBuf = cBuf)
             {
-                ftStatus = FT_Write(m_hPort, pcBuf, (uint)Length, ref dwBytesSent);
+                ftStatus = FT_Write(m_hPort, pcBuf, (uint)cBuf.Length, ref dwBytesSent);
             }
 
             if (ftStatus != FT_STATUS.FT_OK)
@@ -1026,18 +1018,18 @@ namespace ValneNix
         /// </summary>
         public unsafe byte[] ReadEEPROM_data(int counter)
         {
-            FT_STATUS counter2 = ValneNix.FT_STATUS.FT_OTHER_ERROR;
-            UInt32 ftdi_eeprom_data = 0;
+            FT_STATUS ftStatus = FT_STATUS.FT_OTHER_ERROR;
+            UInt32 dwBytesRead = 0;
             // Bytes past the count the driver reports stay 0. null means the user-area read
             // failed.
             byte[] EEPROM = new byte[counter];
 
-            fixed (byte* FT_EE_UAREAD = EEPROM)
+            fixed (byte* pEEPROM = EEPROM)
             {
-                counter2 = FT_EE_UARead(m_hPort, FT_EE_UAREAD, (UInt32)(counter), ref ftdi_eeprom_data);
+                ftStatus = FT_EE_UARead(m_hPort, pEEPROM, (UInt32)counter, ref dwBytesRead);
             }
 
-            if (counter2 != FT_STATUS.FT_OK)
+            if (ftStatus != FT_STATUS.FT_OK)
                 return null;
 
             return EEPROM;
@@ -1045,23 +1037,23 @@ namespace ValneNix
         
         public unsafe UInt16[] ReadEEPROM(UInt32 counter)
         {
-            FT_STATUS counter2 = ValneNix.FT_STATUS.FT_OTHER_ERROR;
+            FT_STATUS ftStatus = FT_STATUS.FT_OTHER_ERROR;
             // counter is a byte count, read as 16-bit words at word offsets. For example, 128
             // gives 64 words at offsets 0 to 63, and an odd count of 5 gives 2 words.
-            UInt16[] EEPROM = new UInt16[(UInt32)(counter / 2)];
-            UInt32[] EEPROM2 = new UInt32[1];
+            UInt16[] EEPROM = new UInt16[counter / 2];
+            UInt32[] word = new UInt32[1];
             
-            fixed (UInt32* tmp = EEPROM2)
+            fixed (UInt32* pWord = word)
             {
-                for (int i = 0; i < (UInt32)(counter / 2); i++)
+                for (int i = 0; i < counter / 2; i++)
                 {
-                    counter2 = FT_ReadEE(m_hPort, (UInt32)i, tmp);
+                    ftStatus = FT_ReadEE(m_hPort, (UInt32)i, pWord);
                     // The driver fills a 32-bit temporary, and only its low 16 bits are kept.
-                    EEPROM[i] = (UInt16)EEPROM2[0];
+                    EEPROM[i] = (UInt16)word[0];
                 }
             }
 
-            if (counter2 != FT_STATUS.FT_OK)
+            if (ftStatus != FT_STATUS.FT_OK)
                 return null;
 
             return EEPROM;
