@@ -95,7 +95,7 @@ namespace Kundenverwaltung
         private System.Windows.Forms.Button DelBut;
         private System.Windows.Forms.Button ChangeBut;
         private System.Windows.Forms.Button NewBut;
-        private Label CustomerStrangLab;
+        private Label CustomerVornameLab;
         private MaskedTextBox CustomerVornameMtb;
         private MaskedTextBox CustomerOrtMtb;
         private Label label_Ort;
@@ -159,7 +159,7 @@ namespace Kundenverwaltung
 
             CustomerNumLab.Text = resMan.GetString("String_Code_Kundenverwaltung_Nummer");
             CustomerNameLab.Text = resMan.GetString("String_Code_Kundenverwaltung_Name");
-            CustomerStrangLab.Text = resMan.GetString("String_Code_Kundenverwaltung_Vorname");
+            CustomerVornameLab.Text = resMan.GetString("String_Code_Kundenverwaltung_Vorname");
             label_Adresse.Text = resMan.GetString("String_Code_Kundenverwaltung_Adresse");
             label_PLZ.Text = resMan.GetString("String_Code_Kundenverwaltung_PLZ");
             label_Ort.Text = resMan.GetString("String_Code_Kundenverwaltung_Ort");
@@ -859,7 +859,7 @@ namespace Kundenverwaltung
             this.CustomerAdresseMtb = new System.Windows.Forms.MaskedTextBox();
             this.label_Adresse = new System.Windows.Forms.Label();
             this.CustomerVornameMtb = new System.Windows.Forms.MaskedTextBox();
-            this.CustomerStrangLab = new System.Windows.Forms.Label();
+            this.CustomerVornameLab = new System.Windows.Forms.Label();
             this.OkBut = new System.Windows.Forms.Button();
             this.CancelBut = new System.Windows.Forms.Button();
             this.DelBut = new System.Windows.Forms.Button();
@@ -910,7 +910,7 @@ namespace Kundenverwaltung
             this.groupBox_Kundendaten.Controls.Add(this.CustomerAdresseMtb);
             this.groupBox_Kundendaten.Controls.Add(this.label_Adresse);
             this.groupBox_Kundendaten.Controls.Add(this.CustomerVornameMtb);
-            this.groupBox_Kundendaten.Controls.Add(this.CustomerStrangLab);
+            this.groupBox_Kundendaten.Controls.Add(this.CustomerVornameLab);
             this.groupBox_Kundendaten.Controls.Add(this.OkBut);
             this.groupBox_Kundendaten.Controls.Add(this.CancelBut);
             this.groupBox_Kundendaten.Controls.Add(this.DelBut);
@@ -1077,15 +1077,15 @@ namespace Kundenverwaltung
             this.CustomerVornameMtb.Size = new System.Drawing.Size(383, 22);
             this.CustomerVornameMtb.TabIndex = 6;
             // 
-            // CustomerStrangLab
+            // CustomerVornameLab
             // 
-            this.CustomerStrangLab.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.CustomerStrangLab.Location = new System.Drawing.Point(6, 75);
-            this.CustomerStrangLab.Name = "CustomerStrangLab";
-            this.CustomerStrangLab.Size = new System.Drawing.Size(77, 22);
-            this.CustomerStrangLab.TabIndex = 119;
-            this.CustomerStrangLab.Text = "Vorname:";
-            this.CustomerStrangLab.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.CustomerVornameLab.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.CustomerVornameLab.Location = new System.Drawing.Point(6, 75);
+            this.CustomerVornameLab.Name = "CustomerVornameLab";
+            this.CustomerVornameLab.Size = new System.Drawing.Size(77, 22);
+            this.CustomerVornameLab.TabIndex = 119;
+            this.CustomerVornameLab.Text = "Vorname:";
+            this.CustomerVornameLab.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // OkBut
             // 
