@@ -218,19 +218,18 @@ namespace Kundenverwaltung
             while (sql_reader.Read())
             {
                 //Lokale Variabln
-                string Strang = "";
                 string Name;
-                string Vorname = Strang;
-                string Nummer = Strang;
-                string Adresse = Strang;
-                string PLZ = Strang;
-                string Ort = Strang;
-                string Land = Strang;
-                string Tel = Strang;
-                string Fax = Strang;
-                string Email = Strang;
-                string Website = Strang;
-                string IDs = Strang;
+                string Vorname = "";
+                string Nummer = "";
+                string Adresse = "";
+                string PLZ = "";
+                string Ort = "";
+                string Land = "";
+                string Tel = "";
+                string Fax = "";
+                string Email = "";
+                string Website = "";
+                string IDs = "";
 
                 //Datenbank Werten zuweisen
                 int ID = sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"));
