@@ -229,7 +229,7 @@ namespace Kundenverwaltung
                 string Fax = "";
                 string Email = "";
                 string Website = "";
-                string IDs = "";
+                string Messung = "";
 
                 //Datenbank Werten zuweisen
                 int ID = sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"));
@@ -248,7 +248,7 @@ namespace Kundenverwaltung
                 if (sql_reader["KundenFax"].ToString() != "") Fax = sql_reader.GetString(sql_reader.GetOrdinal("KundenFax"));
                 if (sql_reader["KundenEmail"].ToString() != "") Email = sql_reader.GetString(sql_reader.GetOrdinal("KundenEmail"));
                 if (sql_reader["KundenWebsite"].ToString() != "") Website = sql_reader.GetString(sql_reader.GetOrdinal("KundenWebsite"));
-                if (sql_reader["Messung"].ToString() != "") IDs = sql_reader.GetString(sql_reader.GetOrdinal("Messung"));
+                if (sql_reader["Messung"].ToString() != "") Messung = sql_reader.GetString(sql_reader.GetOrdinal("Messung"));
 
                 //Der Tag bekommt IdentID Name Nummer Vorname Adresse 
                 CustomerID Kunden;
@@ -264,7 +264,7 @@ namespace Kundenverwaltung
                 Kunden.KundenFax = Fax;
                 Kunden.KundenEmail = Email;
                 Kunden.KundenWebsite = Website;
-                Kunden.KundenMessung = IDs;
+                Kunden.KundenMessung = Messung;
 
                 //Prüfung ob bereits ein Dateinknoten mit Namen im Zweig vorhanden ist.
                 //Damit die Knoten nicht doppelt auftauchen.
