@@ -492,7 +492,7 @@ namespace Kundenverwaltung
 
         private bool SaveCustSet(int vid)
         {
-            bool CustomerNum = false;
+            bool NummerVergeben = false;
 
             //Datenbankverbindung aufmachen
             sql_connection.Open();
@@ -510,11 +510,11 @@ namespace Kundenverwaltung
                 while (sql_reader.Read())
                 {
                     if (sql_reader.GetString(sql_reader.GetOrdinal("KundenNummer")) == CurrentCustomer.KundenNummer)
-                        CustomerNum = true;
+                        NummerVergeben = true;
                 }
                 sql_reader.Close();
 
-                if (CustomerNum == true) MessageBox.Show("Kundennummer bereits vergeben!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                if (NummerVergeben == true) MessageBox.Show("Kundennummer bereits vergeben!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 else
                 {
 
@@ -675,7 +675,7 @@ namespace Kundenverwaltung
             }
             //Datenbank schließen
             sql_connection.Close();
-            return !CustomerNum;
+            return !NummerVergeben;
         }
 
         //Übernimmt die Eingaben der Maskenfelder in den aktuellen Kunden
