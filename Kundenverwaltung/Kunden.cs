@@ -755,10 +755,10 @@ namespace Kundenverwaltung
                 //Datenbank holen und lesen
                 sql_command = new SQLiteCommand(sql_connection);
                 sql_command.CommandText = "SELECT COUNT(TableID) FROM Messungen WHERE KundenID='" + CurrentCustomer.ID + "'";
-                int Temp = Convert.ToInt32(sql_command.ExecuteScalar());
+                int AnzahlMessungen = Convert.ToInt32(sql_command.ExecuteScalar());
 
                 //Tabellen aller Messungen des Kunden löschen
-                if(Temp > 0)
+                if(AnzahlMessungen > 0)
                 {
                     TableNames.Clear();
                     sql_command.CommandText = "SELECT TableID FROM Messungen " +
