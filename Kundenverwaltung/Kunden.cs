@@ -24,7 +24,7 @@ namespace Kundenverwaltung
         public struct CustomerID
         {
             /// <summary>
-            /// 0 means no database row; SaveCustSet treats vid 0 as a new record.
+            /// 0 means no database row; SaveCustSet treats kundenID 0 as a new record.
             /// </summary>
             public int ID;// Eindeutige ID in Datenbank SELECT KundenID FROM Kunden
             public string KundenNummer;// Spalte in Datenbank SELECT KundenNummer FROM Kunden
@@ -322,14 +322,14 @@ namespace Kundenverwaltung
         }
 
         //Lädt den Datensatz eines Kunden aus der Datenbank in CurrentCustomer.
-        private void LoadCustSet(int vid)
+        private void LoadCustSet(int kundenID)
         {
             //Datenbankverbindung aufmachen
             sql_connection.Open();
 
             //Datenbank holen und lesen
             sql_command = new SQLiteCommand(sql_connection);
-            sql_command.CommandText = "SELECT * FROM Kunden WHERE KundenID=" + vid;
+            sql_command.CommandText = "SELECT * FROM Kunden WHERE KundenID=" + kundenID;
             sql_reader = sql_command.ExecuteReader();
             // If no row has this ID, the body never runs and CurrentCustomer keeps its previous
             // values. If several rows match, the last one wins.
@@ -490,7 +490,7 @@ namespace Kundenverwaltung
             FillCustomerTree();
         }
 
-        private bool SaveCustSet(int vid)
+        private bool SaveCustSet(int kundenID)
         {
             bool NummerVergeben = false;
 
@@ -499,10 +499,10 @@ namespace Kundenverwaltung
 
             //Datenbank holen und lesen
             sql_command = new SQLiteCommand(sql_connection);
-            // vid 0 means a new record. The check compares every stored KundenNummer with the
+            // kundenID 0 means a new record. The check compares every stored KundenNummer with the
             // entered one by exact, case-sensitive string equality. The update branch checks the
             // other rows in the same way before it writes.
-            if (vid == 0)
+            if (kundenID == 0)
             {
                 //Datenbank lesen um zu schauen ob die Kundennummer bereits vergeben wurde, KundenNummer muss eindeutig sein.
                 sql_command.CommandText = "SELECT KundenNummer FROM Kunden";
@@ -578,7 +578,7 @@ namespace Kundenverwaltung
                     while (sql_reader.Read())
                     {
                         CurrentCustomer.ID = sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"));
-                        vid = CurrentCustomer.ID;
+                        kundenID = CurrentCustomer.ID;
                     }
                     sql_reader.Close();
                 }
@@ -587,7 +587,7 @@ namespace Kundenverwaltung
             {
                 sql_command.CommandText = "SELECT COUNT(*) FROM Kunden WHERE KundenNummer = @Wert AND KundenId <> @KundenId";
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenNummer);
-                sql_command.Parameters.AddWithValue("@KundenId", vid);
+                sql_command.Parameters.AddWithValue("@KundenId", kundenID);
                 if (Convert.ToInt32(sql_command.ExecuteScalar()) > 0)
                 {
                     MessageBox.Show("Kundennummer bereits vergeben!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -595,11 +595,11 @@ namespace Kundenverwaltung
                     return false;
                 }
                 // There is one statement per column and no transaction. If one statement fails,
-                // the columns written before it keep their new values. vid is an int, so the
+                // the columns written before it keep their new values. kundenID is an int, so the
                 // concatenated WHERE clause holds only digits.
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenName = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 // Every UPDATE uses the same parameter name @Wert, so the collection is cleared
                 // before each one. Without the clear, a second @Wert would be added to the
                 // command.
@@ -608,67 +608,67 @@ namespace Kundenverwaltung
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenNummer = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenNummer);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenVorname = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenVorname);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenAdresse = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenAdresse);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenPLZ = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenPLZ);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenOrt = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenOrt);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenLand = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenLand ?? "");
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenTel = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenTel);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenFax = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenFax);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenEmail = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenEmail);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET KundenWebsite = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenWebsite);
                 sql_command.ExecuteNonQuery();
                 sql_command.CommandText = "UPDATE Kunden " +
                     "SET Messung = @Wert" +
-                    " WHERE KundenId = " + vid;
+                    " WHERE KundenId = " + kundenID;
                 sql_command.Parameters.Clear();
                 sql_command.Parameters.AddWithValue("@Wert", CurrentCustomer.KundenMessung ?? "");
                 sql_command.ExecuteNonQuery();
