@@ -233,8 +233,7 @@ namespace LanmeVo
                     // padded to four digits, as for the LOG220.
                     int dec_arg = Int32.Parse(zeit, System.Globalization.NumberStyles.HexNumber);
                     DateTime dt = new DateTime(2000, 1, 1);
-                    TimeSpan span = new TimeSpan();
-                    span = TimeSpan.FromSeconds(dec_arg);
+                    TimeSpan span = TimeSpan.FromSeconds(dec_arg);
                     CDL210_Startzeit = dt + span;
                     // Stop time assumes Lograte times Messpunkte seconds after the start.
                     span = TimeSpan.FromSeconds(CDL210_Lograte * CDL210_Messpunkte);
@@ -246,11 +245,11 @@ namespace LanmeVo
                     label_Lograte.Text = resMan.GetString("String_Code_Label_Lograte");
                     label_Lograte_Value.Text = CDL210_Lograte_DB + " s";
                     label_Messpunkte.Text = resMan.GetString("String_Code_Label_Messwerte");
-                    label_Messpunkte_Value.Text = CDL210_Messpunkte_DB.ToString(); ;
+                    label_Messpunkte_Value.Text = CDL210_Messpunkte_DB.ToString();
                     label_Seriennummer.Text = resMan.GetString("String_Code_Label_SerNum");
                     label_Seriennummer_Value.Text = CDL210_SerNum_DB.ToString();
                     label_Firmware.Text = resMan.GetString("String_Code_Label_Firmware");
-                    label_Firmware_Value.Text = CDL210_Version_DB.ToString(); ;
+                    label_Firmware_Value.Text = CDL210_Version_DB.ToString();
                 }
             }
             catch (Exception ex)
@@ -258,7 +257,7 @@ namespace LanmeVo
                 MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             //******
-            bool ClockOK = SetClock();
+            SetClock();
         }
         //*******************************************************************        
         private void InitLOG220()
@@ -310,8 +309,7 @@ namespace LanmeVo
                     string zeit = (CDL210_M[5] + CDL210_M[6].PadLeft(4, '0'));
                     int dec_arg = Int32.Parse(zeit, System.Globalization.NumberStyles.HexNumber);
                     DateTime dt = new DateTime(2000, 1, 1, 0, 0, 0);
-                    TimeSpan span = new TimeSpan();
-                    span = TimeSpan.FromSeconds(dec_arg);
+                    TimeSpan span = TimeSpan.FromSeconds(dec_arg);
                     CDL210_Startzeit = dt + span;
                     span = TimeSpan.FromSeconds(CDL210_Lograte * CDL210_Messpunkte);
                     CDL210_Stoppzeit = CDL210_Startzeit + span;
@@ -333,7 +331,7 @@ namespace LanmeVo
             {
                 MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            bool ClockOK = SetClock();
+            SetClock();
         }
         //*******************************************************************        
         private void InitKM410()
@@ -356,8 +354,7 @@ namespace LanmeVo
 				CDL210_Messpunkte = ARGS.Messpunkte; 
 				CDL210_Lograte = ARGS.Rate;
 				CDL210_Startzeit = ARGS.Start;
-				TimeSpan span = new TimeSpan();
-				span = TimeSpan.FromSeconds(CDL210_Lograte * CDL210_Messpunkte);
+				TimeSpan span = TimeSpan.FromSeconds(CDL210_Lograte * CDL210_Messpunkte);
 				CDL210_Stoppzeit = CDL210_Startzeit + span;
 				label_Startzeit.Text = resMan.GetString("String_Code_Label_Startzeit");
 				label_Startzeit_Value.Text = CDL210_Startzeit_DB.ToString();
@@ -376,7 +373,7 @@ namespace LanmeVo
             {
                 MessageBox.Show(ex.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            bool ClockOK = SetClock();
+            SetClock();
         }
 
         //******************************** KM410 *******************************
@@ -396,7 +393,6 @@ namespace LanmeVo
 
         private string KM410_GetIdentifier()
         {
-            string Value = "";
             List<int> L = new List<int>();
             byte[] B = new byte[2];
             B[0] = this.i[0];
@@ -410,7 +406,7 @@ namespace LanmeVo
                 int I = Int32.Parse(S, System.Globalization.NumberStyles.HexNumber);
                 L.Add(I);
             }
-            StringBuilder sb = new StringBuilder(Value);
+            StringBuilder sb = new StringBuilder();
             // Bytes 0-2 and the trailing checksum are skipped and zero bytes dropped to get the
             // identifier text.
             for (int i = 3; i < L.Count - 1; i++)
@@ -424,7 +420,6 @@ namespace LanmeVo
 
         private string KM410_GetCodeVersion()
         {
-            string Value = "";
             List<int> L = new List<int>();
             byte[] B = new byte[2];
             B[0] = v[0];
@@ -438,7 +433,7 @@ namespace LanmeVo
                 int I = Int32.Parse(S, System.Globalization.NumberStyles.HexNumber);
                 L.Add(I);
             }
-            StringBuilder sb = new StringBuilder(Value);
+            StringBuilder sb = new StringBuilder();
             // The first byte and the trailing checksum are skipped, leaving the version text.
             for (int i = 1; i < L.Count - 1; i++)
             {
@@ -590,7 +585,7 @@ namespace LanmeVo
 				Application.DoEvents();
 				for (int i = 0; i < Rxdata.Count; i++)
                 {
-                    B[DatenToProceed] = (byte)Rxdata[i];
+                    B[DatenToProceed] = Rxdata[i];
                     DatenToProceed++;
                     if (DatenToProceed >= maxLenOfRXDataArray)
                     {
@@ -609,13 +604,13 @@ namespace LanmeVo
                                 // not part of any record.
                                 for (int DatenIndex = 1; DatenIndex <= maxLenOfRXDataArray - 7; DatenIndex +=8)
                                 {
-                                    string Dgr = B[DatenIndex].ToString("X2") + B[DatenIndex + 1].ToString("X2");
-                                    int DgrInt = Int32.Parse(Dgr, System.Globalization.NumberStyles.HexNumber);
-                                    Dgr = B[DatenIndex + 2].ToString("X2") + B[DatenIndex + 3].ToString("X2");
-                                    int RHInt = Int32.Parse(Dgr, System.Globalization.NumberStyles.HexNumber);
-                                    Dgr = B[DatenIndex + 4].ToString("X2") + B[DatenIndex + 5].ToString("X2");
-                                    int TLInt = Int32.Parse(Dgr, System.Globalization.NumberStyles.HexNumber);
-                                    double TL = DgrInt;
+                                    string Wort = B[DatenIndex].ToString("X2") + B[DatenIndex + 1].ToString("X2");
+                                    int TLInt = Int32.Parse(Wort, System.Globalization.NumberStyles.HexNumber);
+                                    Wort = B[DatenIndex + 2].ToString("X2") + B[DatenIndex + 3].ToString("X2");
+                                    int RHInt = Int32.Parse(Wort, System.Globalization.NumberStyles.HexNumber);
+                                    Wort = B[DatenIndex + 4].ToString("X2") + B[DatenIndex + 5].ToString("X2");
+                                    int COInt = Int32.Parse(Wort, System.Globalization.NumberStyles.HexNumber);
+                                    double TL = TLInt;
                                     // The raw first word is tenths of a degree in the logger's
                                     // unit; Fahrenheit is converted to Celsius, e.g. 770 gives
                                     // (77-32)/1.8 = 25.0.
@@ -623,22 +618,22 @@ namespace LanmeVo
                                         TL = Math.Round(((TL / 10) - 32) / 1.8, 1);
                                     else
                                         TL = TL / 10;
-                                    Dgr = B[DatenIndex + 6].ToString("X2") + B[DatenIndex + 7].ToString("X2");
-                                    int RHInt1 = Int32.Parse(Dgr, System.Globalization.NumberStyles.HexNumber);
+                                    Wort = B[DatenIndex + 6].ToString("X2") + B[DatenIndex + 7].ToString("X2");
+                                    int CO2Int = Int32.Parse(Wort, System.Globalization.NumberStyles.HexNumber);
                                     // Blocks are padded to 25 records, so records beyond the
                                     // announced number of points are dropped.
                                     if (Buffer_CO2.Count < arg.Messpunkte)
                                     {
 										Buffer_TL.Add(TL);
                                         Buffer_RH.Add(RHInt / 10d);
-										Buffer_CO2.Add(Convert.ToDouble(RHInt1));
-										Buffer_CO.Add(Convert.ToDouble(TLInt));
+										Buffer_CO2.Add(Convert.ToDouble(CO2Int));
+										Buffer_CO.Add(Convert.ToDouble(COInt));
                                         // Each point's time is start plus its index times the log
                                         // rate, e.g. point 3 at 60 s is start + 180 s.
-                                        TimeSpan zws1 = new TimeSpan(0, 0, Messpunkt * arg.Rate);
-                                        Buffer_Zeit.Add(arg.Start + zws1);
+                                        TimeSpan Abstand = new TimeSpan(0, 0, Messpunkt * arg.Rate);
+                                        Buffer_Zeit.Add(arg.Start + Abstand);
                                         toolStripProgressBar1.Increment(1);
-                                        listBox1.Items.Add(DatenInBlock.ToString() + " " + Zeitout + " " + RHInt1.ToString("F1"));
+                                        listBox1.Items.Add(DatenInBlock.ToString() + " " + Zeitout + " " + CO2Int.ToString("F1"));
                                         listBox1.SelectedIndex = listBox1.Items.Count - 1;
                                         Application.DoEvents();
                                         Messpunkt++;

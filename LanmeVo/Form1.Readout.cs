@@ -345,7 +345,7 @@ namespace LanmeVo
 
                         // Sends the single-byte query and waits 200 ms. getBuffer then takes
                         // whatever arrived in that time, so a slower reply is cut short.
-                        bytes[0] = (byte)I[0];
+                        bytes[0] = I[0];
                         ElneroCOM.WriteByte2ComPort(bytes, 0, bytes.Length);
                         Thread.Sleep(200);
                         anfrage = ElneroCOM.getBuffer();
@@ -370,7 +370,7 @@ namespace LanmeVo
                     {
                         // The same query is sent in the same way as above. Its reply fields are
                         // used by index below.
-                        bytes[0] = (byte)M[0];
+                        bytes[0] = M[0];
                         ElneroCOM.WriteByte2ComPort(bytes, 0, bytes.Length);
                         Thread.Sleep(200);
                         anfrage = ElneroCOM.getBuffer();
@@ -396,8 +396,7 @@ namespace LanmeVo
                         string hex = CDL210_M[4] + CDL210_M[5].PadLeft(4, '0');
                         int integer = int.Parse(hex, System.Globalization.NumberStyles.HexNumber);
                         DateTime start = new DateTime(2000, 1, 1);
-                        TimeSpan span = new TimeSpan();
-                        span = TimeSpan.FromSeconds((double)integer);
+                        TimeSpan span = TimeSpan.FromSeconds(integer);
                         CDL210_Startzeit_DB = start + span;
                         label_Startzeit.Text = resMan.GetString("String_Code_Label_Startzeit");
                         label_Startzeit_Value.Text = CDL210_Startzeit_DB.ToString();
@@ -479,7 +478,7 @@ namespace LanmeVo
                                 if (DatatransferCancel == true)
                                 {
                                     Thread.Sleep(200);
-                                    bytes2[0] = (byte)Q[0];
+                                    bytes2[0] = Q[0];
                                     bytes2[1] = CR[0];
                                     int deadlock = 10;
                                     while (ElneroCOM.serialPort1.BytesToRead != 0 && deadlock > 0)
@@ -707,7 +706,7 @@ namespace LanmeVo
                     try
                     {
 
-                        bytes[0] = (byte)I[0];
+                        bytes[0] = I[0];
                         ElneroCOM.WriteByte2ComPort(bytes, 0, bytes.Length);
                         Thread.Sleep(200);
                         anfrage = ElneroCOM.getBuffer();
@@ -726,7 +725,7 @@ namespace LanmeVo
 
                     try
                     {
-                        bytes[0] = (byte)M[0];
+                        bytes[0] = M[0];
                         ElneroCOM.WriteByte2ComPort(bytes, 0, bytes.Length);
                         Thread.Sleep(200);
                         anfrage = ElneroCOM.getBuffer();
@@ -750,8 +749,7 @@ namespace LanmeVo
                         string hex = CDL210_M[4] + CDL210_M[5].PadLeft(4, '0');
                         int integer = int.Parse(hex, System.Globalization.NumberStyles.HexNumber);
                         DateTime start = new DateTime(2000, 1, 1);
-                        TimeSpan span = new TimeSpan();
-                        span = TimeSpan.FromSeconds((double)integer);
+                        TimeSpan span = TimeSpan.FromSeconds(integer);
                         CDL210_Startzeit_DB = start + span;
                         label_Startzeit.Text = resMan.GetString("String_Code_Label_Startzeit");
                         label_Startzeit_Value.Text = CDL210_Startzeit_DB.ToString();
@@ -823,7 +821,7 @@ namespace LanmeVo
                                 if (DatatransferCancel == true)
                                 {
                                     Thread.Sleep(200);
-                                    bytes2[0] = (byte)Q[0];
+                                    bytes2[0] = Q[0];
                                     bytes2[1] = CR[0];
                                     // The drain is capped at 10 rounds of 50 ms, so a device that
                                     // keeps sending cannot hold the UI here forever.

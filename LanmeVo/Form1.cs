@@ -70,27 +70,27 @@ namespace LanmeVo
         /// These are single-byte protocol tokens for the serial link. 0x06 and 0x15 are the ASCII
         /// ACK and NAK, 0x0D and 0x0A are CR and LF, and the letter fields hold their ASCII codes.
         /// </summary>
-        private byte[] ack = new byte[] { (byte)0x06 };
-        private byte[] nack = new byte[] { (byte)0x15 };
-        private byte[] DP = new byte[] { (byte)0x3A };
-        private byte[] A = new byte[] { (byte)0x41 };
-        private byte[] C = new byte[] { (byte)0x43 };
-        private byte[] D = new byte[] { (byte)0x44 };
-        private byte[] I = new byte[] { (byte)0x49 };
-        private byte[] J = new byte[] { (byte)0x4A };
-        private byte[] M = new byte[] { (byte)0x4D };
-        private byte[] Q = new byte[] { (byte)0x51 };
-        private byte[] S = new byte[] { (byte)0x53 };
-        private byte[] a = new byte[] { (byte)0x61 };
-        private byte[] c = new byte[] { (byte)0x63 };
-        private byte[] d = new byte[] { (byte)0x64 };
-        private byte[] i = new byte[] { (byte)0x69 };
-        private byte[] r = new byte[] { (byte)0x72 };
-        private byte[] s = new byte[] { (byte)0x73 };
-        private byte[] v = new byte[] { (byte)0x76 };
-        private byte[] CR = new byte[] { (byte)0x0D };
-        private byte[] LF = new byte[] { (byte)0x0A };
-        private byte[] mdash = new byte[] { (byte)0x97 };
+        private byte[] ack = new byte[] { 0x06 };
+        private byte[] nack = new byte[] { 0x15 };
+        private byte[] DP = new byte[] { 0x3A };
+        private byte[] A = new byte[] { 0x41 };
+        private byte[] C = new byte[] { 0x43 };
+        private byte[] D = new byte[] { 0x44 };
+        private byte[] I = new byte[] { 0x49 };
+        private byte[] J = new byte[] { 0x4A };
+        private byte[] M = new byte[] { 0x4D };
+        private byte[] Q = new byte[] { 0x51 };
+        private byte[] S = new byte[] { 0x53 };
+        private byte[] a = new byte[] { 0x61 };
+        private byte[] c = new byte[] { 0x63 };
+        private byte[] d = new byte[] { 0x64 };
+        private byte[] i = new byte[] { 0x69 };
+        private byte[] r = new byte[] { 0x72 };
+        private byte[] s = new byte[] { 0x73 };
+        private byte[] v = new byte[] { 0x76 };
+        private byte[] CR = new byte[] { 0x0D };
+        private byte[] LF = new byte[] { 0x0A };
+        private byte[] mdash = new byte[] { 0x97 };
 
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace LanmeVo
         private TreeNode MainNode;
         private Point MousePos;
 
-        private string PfadOnlineMessung = "";
+        private string TabelleOnlineMessung = "";
         private int CDL210_Lograte_Online = 2;
 
         private string SelectedDBEntry = "";
