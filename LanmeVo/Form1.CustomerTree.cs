@@ -27,8 +27,8 @@ namespace LanmeVo {
 #region Kunden Baumansicht
 
 		private void FillCustomerTree() {
-			string s, s2, s3, s4, s5, s6, s7, s8, s9, s10, s11, s12;
-			int s13;
+			string Name, Vorname, Nummer, Adresse, PLZ, Ort, Land, Tel, Fax, Email, Website, Messung;
+			int ID;
 			TreeNode NewNode;
 			TreeNode newSubNode;
 			CustomerID KundenID;
@@ -51,44 +51,44 @@ namespace LanmeVo {
 			while (sql_reader.Read()) {
 				// Reset every field per row so that empty columns do not inherit values from the
 				// previous customer.
-				s = ""; s2 = ""; s3 = ""; s4 = ""; s5 = ""; s6 = ""; s7 = ""; s8 = ""; s9 = ""; s10 = ""; s11 = ""; s12 = "";
-				s13 = sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"));
+				Name = ""; Vorname = ""; Nummer = ""; Adresse = ""; PLZ = ""; Ort = ""; Land = ""; Tel = ""; Fax = ""; Email = ""; Website = ""; Messung = "";
+				ID = sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"));
 
-				s = sql_reader.GetString(sql_reader.GetOrdinal("KundenName"));
-				if (sql_reader["KundenVorname"].ToString() != "") s2 = sql_reader.GetString(sql_reader.GetOrdinal("KundenVorname"));
-				s3 = sql_reader.GetString(sql_reader.GetOrdinal("KundenNummer"));
-				if (sql_reader["KundenAdresse"].ToString() != "") s4 = sql_reader.GetString(sql_reader.GetOrdinal("KundenAdresse"));
-				if (sql_reader["KundenPLZ"].ToString() != "") s5 = sql_reader.GetString(sql_reader.GetOrdinal("KundenPLZ"));
-				if (sql_reader["KundenOrt"].ToString() != "") s6 = sql_reader.GetString(sql_reader.GetOrdinal("KundenOrt"));
-				if (sql_reader["KundenLand"].ToString() != "") s7 = sql_reader.GetString(sql_reader.GetOrdinal("KundenLand"));
-				if (sql_reader["KundenTel"].ToString() != "") s8 = sql_reader.GetString(sql_reader.GetOrdinal("KundenTel"));
-				if (sql_reader["KundenFax"].ToString() != "") s9 = sql_reader.GetString(sql_reader.GetOrdinal("KundenFax"));
-				if (sql_reader["KundenEmail"].ToString() != "") s10 = sql_reader.GetString(sql_reader.GetOrdinal("KundenEmail"));
-				if (sql_reader["KundenWebsite"].ToString() != "") s11 = sql_reader.GetString(sql_reader.GetOrdinal("KundenWebsite"));
-				if (sql_reader["Messung"].ToString() != "") s12 = sql_reader.GetString(sql_reader.GetOrdinal("Messung"));
+				Name = sql_reader.GetString(sql_reader.GetOrdinal("KundenName"));
+				if (sql_reader["KundenVorname"].ToString() != "") Vorname = sql_reader.GetString(sql_reader.GetOrdinal("KundenVorname"));
+				Nummer = sql_reader.GetString(sql_reader.GetOrdinal("KundenNummer"));
+				if (sql_reader["KundenAdresse"].ToString() != "") Adresse = sql_reader.GetString(sql_reader.GetOrdinal("KundenAdresse"));
+				if (sql_reader["KundenPLZ"].ToString() != "") PLZ = sql_reader.GetString(sql_reader.GetOrdinal("KundenPLZ"));
+				if (sql_reader["KundenOrt"].ToString() != "") Ort = sql_reader.GetString(sql_reader.GetOrdinal("KundenOrt"));
+				if (sql_reader["KundenLand"].ToString() != "") Land = sql_reader.GetString(sql_reader.GetOrdinal("KundenLand"));
+				if (sql_reader["KundenTel"].ToString() != "") Tel = sql_reader.GetString(sql_reader.GetOrdinal("KundenTel"));
+				if (sql_reader["KundenFax"].ToString() != "") Fax = sql_reader.GetString(sql_reader.GetOrdinal("KundenFax"));
+				if (sql_reader["KundenEmail"].ToString() != "") Email = sql_reader.GetString(sql_reader.GetOrdinal("KundenEmail"));
+				if (sql_reader["KundenWebsite"].ToString() != "") Website = sql_reader.GetString(sql_reader.GetOrdinal("KundenWebsite"));
+				if (sql_reader["Messung"].ToString() != "") Messung = sql_reader.GetString(sql_reader.GetOrdinal("Messung"));
 
-				KundenID.Id = s13; 
-				KundenID.CustomerName = s;
-				KundenID.CustomerNumber = s3;
-				KundenID.Kundenvorname = s2;
-				KundenID.KundenAdresse = s4;
-				KundenID.KundenPLZ = s5;
-				KundenID.KundenOrt = s6;
-				KundenID.KundenLand = s7;
-				KundenID.KundenTel = s8;
-				KundenID.KundenFax = s9;
-				KundenID.KundenEmail = s10;
-				KundenID.KundenWebsite = s11;
-				KundenID.KundenMessung = s12;
+				KundenID.Id = ID; 
+				KundenID.CustomerName = Name;
+				KundenID.CustomerNumber = Nummer;
+				KundenID.Kundenvorname = Vorname;
+				KundenID.KundenAdresse = Adresse;
+				KundenID.KundenPLZ = PLZ;
+				KundenID.KundenOrt = Ort;
+				KundenID.KundenLand = Land;
+				KundenID.KundenTel = Tel;
+				KundenID.KundenFax = Fax;
+				KundenID.KundenEmail = Email;
+				KundenID.KundenWebsite = Website;
+				KundenID.KundenMessung = Messung;
 
 				// A direct child whose text equals the surname alone is reused only when it is
 				// this customer's own node; every other customer gets a node of its own.
-				NewNode = FindNode(MainNode, s);
+				NewNode = FindNode(MainNode, Name);
 
-				if (NewNode == null || ((CustomerID)NewNode.Tag).Id != s13) {
-					if (s2 != "")
-						NewNode = MainNode.Nodes.Add(s + ", " + s2);
-					else NewNode = MainNode.Nodes.Add(s);
+				if (NewNode == null || ((CustomerID)NewNode.Tag).Id != ID) {
+					if (Vorname != "")
+						NewNode = MainNode.Nodes.Add(Name + ", " + Vorname);
+					else NewNode = MainNode.Nodes.Add(Name);
 
 					NewNode.Tag = KundenID;
 				}
@@ -101,7 +101,7 @@ namespace LanmeVo {
 					// A run with no Messungen row keeps null in row 1 and matches no customer. A
 					// run whose lookup failed holds "0", so it lands under the customer whose
 					// KundenID is 0.
-					if (Kundenliste[1, i] == s13.ToString()) {
+					if (Kundenliste[1, i] == ID.ToString()) {
 						NewNode = newSubNode.Nodes.Add(Kundenliste[0, i]);
 						NewNode.Tag = KundenID;
 					}
@@ -264,7 +264,7 @@ namespace LanmeVo {
 		                    // and the finally block always re-attaches it exactly once.
 		                    textBox_Bemerkung.TextChanged -= new System.EventHandler(textBox_Bemerkung_TextChanged);
 		                    textBox_Bemerkung.Text = sql_reader["Bemerkung"].ToString();
-		                } catch (Exception eEvent) {
+		                } catch (Exception) {
 		                    textBox_Bemerkung.Text = "";
 		                }
 		            } finally {
@@ -277,7 +277,7 @@ namespace LanmeVo {
 		                // The same placeholder rule applies to the firmware column.
 		                CDL210_Version_DB = "--------";
 		                CDL210_Version_DB = sql_reader["Version"].ToString();
-		            } catch (System.Exception e2) {
+		            } catch (System.Exception) {
 		            }
 
 
