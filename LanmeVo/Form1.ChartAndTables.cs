@@ -230,7 +230,7 @@ namespace LanmeVo
                 // RH
                 double RH = Buffer_RH[x];
                 // TP
-                double TP = CalculateDewPoit(TL, RH);
+                double TP = CalculateDewPoint(TL, RH);
                 // CO
                 double CO = 0;
                 if (Buffer_CO.Count > 0)

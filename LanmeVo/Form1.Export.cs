@@ -196,7 +196,7 @@ namespace LanmeVo
                             // The dew point is computed from the Celsius temperature before any
                             // unit conversion. Converting first would feed Fahrenheit into the
                             // calculation.
-                            double dewpoint = CalculateDewPoit(temp, relhum);
+                            double dewpoint = CalculateDewPoint(temp, relhum);
 
                             // F = C × 1.8 + 32, rounded to one decimal. For example, 21.5 °C gives
                             // 70.7 °F. Relative humidity is unitless and is never converted.
@@ -354,7 +354,7 @@ namespace LanmeVo
 
                             double co2 = sql_reader.GetDouble(sql_reader.GetOrdinal("CO2"));
                             double relhum = sql_reader.GetDouble(sql_reader.GetOrdinal("RH"));
-                            double dewpoint = CalculateDewPoit(temp, relhum);
+                            double dewpoint = CalculateDewPoint(temp, relhum);
 
                             if (TempInFahrenheit)
                                 temp = Math.Round(((temp * 1.8) + 32.0), 1);

@@ -18,7 +18,7 @@ namespace LanmeVo
 {
     public partial class Form1 : Form
     {
-        #region "MyRegion"
+        #region Kontextmenü Baumansicht
 
 
         private void treeView_Kunden_MouseUp(object sender, MouseEventArgs e)
@@ -97,7 +97,7 @@ namespace LanmeVo
         //*************************************************
         //* Taupunkt berechnen
         //*************************************************
-        private double CalculateDewPoit(double TL, double RH)
+        private double CalculateDewPoint(double TL, double RH)
         {
             double Td = 0;
             double A = 7.5;
@@ -125,7 +125,7 @@ namespace LanmeVo
             return Math.Round(Td, 1);
         }
         #endregion
-        #region "Even Handlers"
+        #region "Event Handlers"
 
         private void numericUpDown_Sekunde_ValueChanged(object sender, EventArgs e)
         {

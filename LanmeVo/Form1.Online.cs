@@ -137,7 +137,7 @@ namespace LanmeVo
 
                         // The dew point is computed from the Celsius TL and the scaled RH, and it
                         // is shown in °C regardless of the Fahrenheit setting.
-                        TP = CalculateDewPoit(TL, RH);
+                        TP = CalculateDewPoint(TL, RH);
                         this.label_TP_akt.Text = TP.ToString("f1") + " °C";
 
                         this.label_CO_akt.Text = "- - -";
@@ -275,12 +275,12 @@ namespace LanmeVo
                             this.label_TLext_akt.Text = TLext.ToString("f1") + " °C";
                         else
                         {
-                            double TLexttFahrenheit = System.Math.Round(((TLext * 1.8) + 32), 1);
-                            this.label_TLext_akt.Text = TLexttFahrenheit.ToString("f1") + " °F";
+                            double TLextFahrenheit = System.Math.Round(((TLext * 1.8) + 32), 1);
+                            this.label_TLext_akt.Text = TLextFahrenheit.ToString("f1") + " °F";
                         }
 
                         this.label_RH_akt.Text = RH.ToString("f1") + " %";
-                        TP = CalculateDewPoit(TL, RH);
+                        TP = CalculateDewPoint(TL, RH);
                         this.label_TP_akt.Text = TP.ToString("f1") + " °C";
 
                         // Online Daten und Zeit in DB schreiben
@@ -560,15 +560,15 @@ namespace LanmeVo
                             // The table name is made of a device prefix, the serial number and the
                             // start time down to the second. Two starts within the same second
                             // would produce the same name.
-                            PfadOnlineMessung = "CDL_" + CDL210_SerNum + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
-                            CreateNewTable(PfadOnlineMessung);
+                            TabelleOnlineMessung = "CDL_" + CDL210_SerNum + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
+                            CreateNewTable(TabelleOnlineMessung);
 
                             sql_connection.Open();
                             // KundenID '0' files the recording as not yet assigned to a customer.
                             // timer2_Tick relies on this to find it in the tree.
                             sql_command.CommandText = "INSERT INTO Messungen (KundenID, TableID, Version, Lograte, Messpunkte, SerNum) VALUES ('0', @TableID, @Version, @Lograte, @Messpunkte, @SerNum)";
                             sql_command.Parameters.Clear();
-                            sql_command.Parameters.AddWithValue("@TableID", PfadOnlineMessung);
+                            sql_command.Parameters.AddWithValue("@TableID", TabelleOnlineMessung);
                             sql_command.Parameters.AddWithValue("@Version", CDL210_Version);
                             sql_command.Parameters.AddWithValue("@Lograte", SettingsCDL210.LograteOnline.ToString());
                             sql_command.Parameters.AddWithValue("@Messpunkte", CDL210_Messpunkte_DB);
@@ -578,7 +578,7 @@ namespace LanmeVo
                             FillCustomerTree();
                             // FillCustomerTree may re-enable the tree, so it is locked again.
                             treeView_Kunden.Enabled = false;
-                            toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + PfadOnlineMessung;
+                            toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + TabelleOnlineMessung;
                             neueAufzeichnung = true;
                         }
                         catch (Exception ex)
@@ -656,16 +656,16 @@ namespace LanmeVo
 
                         try
                         {
-                            PfadOnlineMessung = "LOG220_" + CDL210_SerNum + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
-                            CreateNewTable(PfadOnlineMessung);
+                            TabelleOnlineMessung = "LOG220_" + CDL210_SerNum + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
+                            CreateNewTable(TabelleOnlineMessung);
 
                             sql_connection.Open();
                             // LOG220 and KM410 rows store Messpunkte as '1' at the start. After
                             // every reading, ActualReadings2DB overwrites it with the row count.
                             sql_command.CommandText = "INSERT INTO Messungen (KundenID, TableID, TableName, Version, Lograte, Messpunkte, SerNum, Bemerkung, Geraetetyp) VALUES ('0', @TableID, @TableName, @Version, @Lograte, '1', @SerNum, '', 'LOG220')";
                             sql_command.Parameters.Clear();
-                            sql_command.Parameters.AddWithValue("@TableID", PfadOnlineMessung);
-                            sql_command.Parameters.AddWithValue("@TableName", PfadOnlineMessung);
+                            sql_command.Parameters.AddWithValue("@TableID", TabelleOnlineMessung);
+                            sql_command.Parameters.AddWithValue("@TableName", TabelleOnlineMessung);
                             sql_command.Parameters.AddWithValue("@Version", CDL210_Version);
                             sql_command.Parameters.AddWithValue("@Lograte", SettingsCDL210.LograteOnline.ToString());
                             sql_command.Parameters.AddWithValue("@SerNum", CDL210_SerNum);
@@ -673,7 +673,7 @@ namespace LanmeVo
                             sql_connection.Close();
                             FillCustomerTree();
                             treeView_Kunden.Enabled = false;
-                            toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + PfadOnlineMessung;
+                            toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + TabelleOnlineMessung;
                             neueAufzeichnung = true;
                         }
                         catch (Exception ex)
@@ -692,14 +692,14 @@ namespace LanmeVo
                     {
                         // KM410 uses its identifier as the serial number, both in the table name
                         // and in the SerNum column.
-                        PfadOnlineMessung = "KM410_" + ident + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
-                        CreateNewTable(PfadOnlineMessung);
+                        TabelleOnlineMessung = "KM410_" + ident + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
+                        CreateNewTable(TabelleOnlineMessung);
 
                         sql_connection.Open();
                         sql_command.CommandText = "INSERT INTO Messungen (KundenID, TableID, TableName, Version, Lograte, Messpunkte, SerNum, Bemerkung, Geraetetyp) VALUES ('0', @TableID, @TableName, @Version, @Lograte, '1', @SerNum, '', 'KM410')";
                         sql_command.Parameters.Clear();
-                        sql_command.Parameters.AddWithValue("@TableID", PfadOnlineMessung);
-                        sql_command.Parameters.AddWithValue("@TableName", PfadOnlineMessung);
+                        sql_command.Parameters.AddWithValue("@TableID", TabelleOnlineMessung);
+                        sql_command.Parameters.AddWithValue("@TableName", TabelleOnlineMessung);
                         sql_command.Parameters.AddWithValue("@Version", CodeVersion);
                         sql_command.Parameters.AddWithValue("@Lograte", SettingsCDL210.LograteOnline.ToString());
                         sql_command.Parameters.AddWithValue("@SerNum", ident);
@@ -707,7 +707,7 @@ namespace LanmeVo
                         sql_connection.Close();
                         FillCustomerTree();
                         treeView_Kunden.Enabled = false;
-                        toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + PfadOnlineMessung;
+                        toolStripStatusLabel1.Text = resMan.GetString("String_Code_Status_01") + " " + TabelleOnlineMessung;
                         neueAufzeichnung = true;
                     }
                     catch (Exception ex)
@@ -761,21 +761,21 @@ namespace LanmeVo
                     // The new name uses the latest stored date and time.
                     // An empty table makes this throw; the catch then keeps the old name and closes
                     // the connection.
-                    sql_command.CommandText = "SELECT MAX(Zeit) FROM " + PfadOnlineMessung;
+                    sql_command.CommandText = "SELECT MAX(Zeit) FROM " + TabelleOnlineMessung;
                     DateTime zeit = Convert.ToDateTime(sql_command.ExecuteScalar());
-                    string sPfad = "CDL_" + CDL210_SerNum + "_" + zeit.ToString("yyyyMMddHHmmss");
+                    string neueTabelle = "CDL_" + CDL210_SerNum + "_" + zeit.ToString("yyyyMMddHHmmss");
                     if (Geraetetyp == "KM410")
-                        sPfad = "KM410_" + ident + "_" + zeit.ToString("yyyyMMddHHmmss");
+                        neueTabelle = "KM410_" + ident + "_" + zeit.ToString("yyyyMMddHHmmss");
                     else if (Geraetetyp == "LOG220")
-                        sPfad = "LOG220_" + CDL210_SerNum + "_" + zeit.ToString("yyyyMMddHHmmss");
+                        neueTabelle = "LOG220_" + CDL210_SerNum + "_" + zeit.ToString("yyyyMMddHHmmss");
                     // The table is renamed first, and then the Messungen row is pointed at the new
                     // name, so both refer to the same table. Any failure is ignored silently.
-                    sql_command.CommandText = "ALTER TABLE " + PfadOnlineMessung + " RENAME TO " + sPfad;
+                    sql_command.CommandText = "ALTER TABLE " + TabelleOnlineMessung + " RENAME TO " + neueTabelle;
                     sql_command.ExecuteScalar();
                     sql_command.CommandText = "UPDATE Messungen SET TableID=@NeueTableID WHERE TableID=@AlteTableID";
                     sql_command.Parameters.Clear();
-                    sql_command.Parameters.AddWithValue("@NeueTableID", sPfad);
-                    sql_command.Parameters.AddWithValue("@AlteTableID", PfadOnlineMessung);
+                    sql_command.Parameters.AddWithValue("@NeueTableID", neueTabelle);
+                    sql_command.Parameters.AddWithValue("@AlteTableID", TabelleOnlineMessung);
                     sql_command.ExecuteScalar();
                     sql_connection.Close();
                 }
@@ -826,13 +826,13 @@ namespace LanmeVo
             {
                 try
                 {
-                    PfadOnlineMessung = "CDL" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
-                    CreateNewTable(PfadOnlineMessung);
+                    TabelleOnlineMessung = "CDL" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
+                    CreateNewTable(TabelleOnlineMessung);
 
                     sql_connection.Open();
                     sql_command.CommandText = "INSERT INTO Messungen (KundenID, TableID, Version, Lograte, Messpunkte, SerNum) VALUES ('0', @TableID, @Version, @Lograte, @Messpunkte, @SerNum)";
                     sql_command.Parameters.Clear();
-                    sql_command.Parameters.AddWithValue("@TableID", PfadOnlineMessung);
+                    sql_command.Parameters.AddWithValue("@TableID", TabelleOnlineMessung);
                     sql_command.Parameters.AddWithValue("@Version", CDL210_Version_DB);
                     sql_command.Parameters.AddWithValue("@Lograte", (timer2.Interval / 1000).ToString());
                     sql_command.Parameters.AddWithValue("@Messpunkte", CDL210_Messpunkte_DB);
@@ -876,11 +876,11 @@ namespace LanmeVo
             // The table name is concatenated, not passed as a parameter, because SQLite does not
             // accept parameters for identifiers. The column list depends on the device type; the
             // value slots keep the same order for all types.
-            sql_command.CommandText = "INSERT INTO " + PfadOnlineMessung + " (Zeit, CO2, TL, RH) VALUES (@p1,@p2,@p3,@p4)" ;
+            sql_command.CommandText = "INSERT INTO " + TabelleOnlineMessung + " (Zeit, CO2, TL, RH) VALUES (@p1,@p2,@p3,@p4)" ;
             if (Geraetetyp == "KM410")
-                sql_command.CommandText = "INSERT INTO " + PfadOnlineMessung + " (Zeit, CO2, TL, RH, CO) VALUES (@p1,@p2,@p3,@p4,@p5)";
+                sql_command.CommandText = "INSERT INTO " + TabelleOnlineMessung + " (Zeit, CO2, TL, RH, CO) VALUES (@p1,@p2,@p3,@p4,@p5)";
             else if (Geraetetyp == "LOG220")
-                sql_command.CommandText = "INSERT INTO " + PfadOnlineMessung + " (Zeit, TL, RH, TLext) VALUES (@p1,@p2,@p3,@p4)";
+                sql_command.CommandText = "INSERT INTO " + TabelleOnlineMessung + " (Zeit, TL, RH, TLext) VALUES (@p1,@p2,@p3,@p4)";
             sql_command.Parameters.Clear();
             SQLiteParameter param = sql_command.CreateParameter();
             param.ParameterName = "@p1";
@@ -924,12 +924,12 @@ namespace LanmeVo
 
             // After each insert, the Messpunkte column in Messungen is set to the current row
             // count of the recording table.
-            sql_command.CommandText = "SELECT COUNT(*) FROM " + PfadOnlineMessung;
+            sql_command.CommandText = "SELECT COUNT(*) FROM " + TabelleOnlineMessung;
             int ZeileNo = Convert.ToInt32(sql_command.ExecuteScalar());
             sql_command.CommandText = "UPDATE Messungen SET Messpunkte=@Messpunkte WHERE TableID=@TableID";
             sql_command.Parameters.Clear();
             sql_command.Parameters.AddWithValue("@Messpunkte", ZeileNo.ToString());
-            sql_command.Parameters.AddWithValue("@TableID", PfadOnlineMessung);
+            sql_command.Parameters.AddWithValue("@TableID", TabelleOnlineMessung);
             sql_command.ExecuteNonQuery();
 
             sql_connection.Close();

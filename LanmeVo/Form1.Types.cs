@@ -14,7 +14,7 @@ namespace LanmeVo
 {
     public partial class Form1 : Form
     {
-        #region "Constant Definitions"
+        #region "Type Definitions"
         
         /// <summary>
         /// Entry for a customer combo box: the list shows the name through ToString, and getID
