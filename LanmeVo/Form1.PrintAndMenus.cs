@@ -57,24 +57,22 @@ namespace LanmeVo
                 Font Font_10_normal = new Font("Arial", 10, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
                 Font Font_36_bold = new Font("Arial", 36, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
                 Font Font_12_bold = new Font("Arial", 12, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
-                // Font_14_normal is a Wingdings font, a symbol font, not Arial like the others.
-                Font Font_14_normal = new Font("Wingdings", 14, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
 
                 // Dokumenten-Header
                 //------------------
                 e.Graphics.DrawLine(pen, x, y + 10, Right, y + 10);
 
                 //Header Inhalt
-                e.Graphics.DrawString((string)resMan.GetString("String_Protokoll_Header01"), Font_16_normal, Brushes.Black, x, y + 14);
+                e.Graphics.DrawString(resMan.GetString("String_Protokoll_Header01"), Font_16_normal, Brushes.Black, x, y + 14);
                 // The device family is read from the prefix of the selected database entry name:
                 // "CDL", "KM", and anything else. Header, traffic light and footer below each
                 // branch on this prefix.
                 if (SelectedDBEntry.StartsWith("CDL"))
-                    e.Graphics.DrawString((string)resMan.GetString("String_Protokoll_Header02"), Font_10_normal, Brushes.Black, x, y + 34);
+                    e.Graphics.DrawString(resMan.GetString("String_Protokoll_Header02"), Font_10_normal, Brushes.Black, x, y + 34);
                 else if (SelectedDBEntry.StartsWith("KM"))
-                    e.Graphics.DrawString((string)resMan.GetString("String_Protokoll_Header02a"), Font_10_normal, Brushes.Black, x, y + 34);
+                    e.Graphics.DrawString(resMan.GetString("String_Protokoll_Header02a"), Font_10_normal, Brushes.Black, x, y + 34);
                 else
-                    e.Graphics.DrawString((string)resMan.GetString("String_Protokoll_Header02b"), Font_10_normal, Brushes.Black, x, y + 34);
+                    e.Graphics.DrawString(resMan.GetString("String_Protokoll_Header02b"), Font_10_normal, Brushes.Black, x, y + 34);
 
                 // Logo Selber 
                 Bitmap LogoSelber = new Bitmap((Bitmap)resManPicture.GetObject("ElneroLogo"));
@@ -84,12 +82,12 @@ namespace LanmeVo
                 // Keeps the logo's aspect ratio at a fixed width of 140: a 560 x 200 bitmap is
                 // drawn at 140 x 50. A bitmap of width 0 throws a DivideByZeroException here,
                 // which the outer catch shows.
-                int TargetHeigthLogoSelber = LogoHeight * TargetWidthLogoSelber / LogoWidth;
-                SizeF LogoDestSizeSelber = new SizeF(TargetWidthLogoSelber, TargetHeigthLogoSelber);
+                int TargetHeightLogoSelber = LogoHeight * TargetWidthLogoSelber / LogoWidth;
+                SizeF LogoDestSizeSelber = new SizeF(TargetWidthLogoSelber, TargetHeightLogoSelber);
                 int Xpos = x + (Right - x -TargetWidthLogoSelber) / 2;
                 // The logo is aligned to the right margin; Xpos is computed but this rectangle
                 // does not use it.
-                RectangleF LogoRectangleSelber = new RectangleF(Right-TargetWidthLogoSelber, y + 14, TargetWidthLogoSelber, TargetHeigthLogoSelber);
+                RectangleF LogoRectangleSelber = new RectangleF(Right-TargetWidthLogoSelber, y + 14, TargetWidthLogoSelber, TargetHeightLogoSelber);
                 e.Graphics.DrawImage(LogoSelber, LogoRectangleSelber);
                 e.Graphics.DrawLine(pen, x, y + 50, Right, y + 50);
 
@@ -110,28 +108,27 @@ namespace LanmeVo
                 // first column holds one line of the company block. Fewer rows throw, and the
                 // outer catch then shows the error and ends the page with only the header drawn.
                 DataTable Tbl = Ds.Tables[0];
-                DataTableReader Tblread = Tbl.CreateDataReader();
                 
                 //Zeichnen der Firmenadresse und Kontaktdaten
-                SizeF ButtonSizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[0].ItemArray[0], Font_10_normal);
+                SizeF SizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[0].ItemArray[0], Font_10_normal);
                 // Each company line is measured first so that it ends exactly at the right margin.
-                e.Graphics.DrawString((string)Tbl.Rows[0].ItemArray[0], Font_10_normal, Brushes.Black, Right-ButtonSizeInfoText.Width, y+60);
-                ButtonSizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[1].ItemArray[0], Font_10_normal);
-                e.Graphics.DrawString((string)Tbl.Rows[1].ItemArray[0], Font_10_normal, Brushes.Black, Right - ButtonSizeInfoText.Width, y + 75);
-                ButtonSizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[2].ItemArray[0], Font_10_normal);
+                e.Graphics.DrawString((string)Tbl.Rows[0].ItemArray[0], Font_10_normal, Brushes.Black, Right-SizeInfoText.Width, y+60);
+                SizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[1].ItemArray[0], Font_10_normal);
+                e.Graphics.DrawString((string)Tbl.Rows[1].ItemArray[0], Font_10_normal, Brushes.Black, Right - SizeInfoText.Width, y + 75);
+                SizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[2].ItemArray[0], Font_10_normal);
                 // Rows 2 and 3 share the line at y + 90: row 3 sits at the right margin, and row 2
                 // is placed to its left with a 2 pixel gap.
-                e.Graphics.DrawString((string)Tbl.Rows[2].ItemArray[0], Font_10_normal, Brushes.Black, Right - ButtonSizeInfoText.Width-(e.Graphics.MeasureString((string)Tbl.Rows[3].ItemArray[0], Font_10_normal).Width)-2, y + 90);
-                ButtonSizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[3].ItemArray[0], Font_10_normal);
-                e.Graphics.DrawString((string)Tbl.Rows[3].ItemArray[0], Font_10_normal, Brushes.Black, Right - ButtonSizeInfoText.Width, y + 90);
-                ButtonSizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[4].ItemArray[0], Font_10_normal);
-                e.Graphics.DrawString((string)Tbl.Rows[4].ItemArray[0], Font_10_normal, Brushes.Black, Right - ButtonSizeInfoText.Width, y + 105);
-                ButtonSizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[5].ItemArray[0], Font_10_normal);
-                e.Graphics.DrawString((string)Tbl.Rows[5].ItemArray[0], Font_10_normal, Brushes.Black, Right - ButtonSizeInfoText.Width, y + 120);
-                ButtonSizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[6].ItemArray[0], Font_10_normal);
-                e.Graphics.DrawString((string)Tbl.Rows[6].ItemArray[0], Font_10_normal, Brushes.Black, Right - ButtonSizeInfoText.Width, y + 135);
-                ButtonSizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[7].ItemArray[0], Font_10_normal);
-                e.Graphics.DrawString((string)Tbl.Rows[7].ItemArray[0], Font_10_normal, Brushes.Black, Right - ButtonSizeInfoText.Width, y + 150);
+                e.Graphics.DrawString((string)Tbl.Rows[2].ItemArray[0], Font_10_normal, Brushes.Black, Right - SizeInfoText.Width-(e.Graphics.MeasureString((string)Tbl.Rows[3].ItemArray[0], Font_10_normal).Width)-2, y + 90);
+                SizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[3].ItemArray[0], Font_10_normal);
+                e.Graphics.DrawString((string)Tbl.Rows[3].ItemArray[0], Font_10_normal, Brushes.Black, Right - SizeInfoText.Width, y + 90);
+                SizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[4].ItemArray[0], Font_10_normal);
+                e.Graphics.DrawString((string)Tbl.Rows[4].ItemArray[0], Font_10_normal, Brushes.Black, Right - SizeInfoText.Width, y + 105);
+                SizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[5].ItemArray[0], Font_10_normal);
+                e.Graphics.DrawString((string)Tbl.Rows[5].ItemArray[0], Font_10_normal, Brushes.Black, Right - SizeInfoText.Width, y + 120);
+                SizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[6].ItemArray[0], Font_10_normal);
+                e.Graphics.DrawString((string)Tbl.Rows[6].ItemArray[0], Font_10_normal, Brushes.Black, Right - SizeInfoText.Width, y + 135);
+                SizeInfoText = e.Graphics.MeasureString((string)Tbl.Rows[7].ItemArray[0], Font_10_normal);
+                e.Graphics.DrawString((string)Tbl.Rows[7].ItemArray[0], Font_10_normal, Brushes.Black, Right - SizeInfoText.Width, y + 150);
 
                 // This block has its own catch, so a customer with missing fields skips only the
                 // customer address and the rest of the page is still drawn.
@@ -159,20 +156,20 @@ namespace LanmeVo
                 
                 // Allgemeine Infos auf der linken Seite 
                 //-----------------------------------------------
-                ButtonSizeInfoText = e.Graphics.MeasureString(resMan.GetString("String_Protokoll_Zeile01"), Font_36_bold);
+                SizeInfoText = e.Graphics.MeasureString(resMan.GetString("String_Protokoll_Zeile01"), Font_36_bold);
                 // The title is centred between the margins: half its measured width is taken off
                 // the midpoint.
-                e.Graphics.DrawString(resMan.GetString("String_Protokoll_Zeile01"), Font_36_bold, Brushes.Black, (x + (Right - x) / 2) - ButtonSizeInfoText.Width / 2, y + 170);
+                e.Graphics.DrawString(resMan.GetString("String_Protokoll_Zeile01"), Font_36_bold, Brushes.Black, (x + (Right - x) / 2) - SizeInfoText.Width / 2, y + 170);
                 // LOG entries get a different subtitle and, further down, no traffic light bar.
                 if (SelectedDBEntry.StartsWith("LOG"))
                 {
-                    ButtonSizeInfoText = e.Graphics.MeasureString((string)resMan.GetString("String_Protokoll_Zeile02a"), Font_16_normal);
-                    e.Graphics.DrawString((string)resMan.GetString("String_Protokoll_Zeile02a"), Font_16_normal, Brushes.Black, (x + (Right - x) / 2) - ButtonSizeInfoText.Width / 2, y + 220);
+                    SizeInfoText = e.Graphics.MeasureString(resMan.GetString("String_Protokoll_Zeile02a"), Font_16_normal);
+                    e.Graphics.DrawString(resMan.GetString("String_Protokoll_Zeile02a"), Font_16_normal, Brushes.Black, (x + (Right - x) / 2) - SizeInfoText.Width / 2, y + 220);
                 }
                 else
                 {
-                    ButtonSizeInfoText = e.Graphics.MeasureString((string)resMan.GetString("String_Protokoll_Zeile02"), Font_16_normal);
-                    e.Graphics.DrawString((string)resMan.GetString("String_Protokoll_Zeile02"), Font_16_normal, Brushes.Black, (x + (Right - x) / 2) - ButtonSizeInfoText.Width / 2, y + 220);
+                    SizeInfoText = e.Graphics.MeasureString(resMan.GetString("String_Protokoll_Zeile02"), Font_16_normal);
+                    e.Graphics.DrawString(resMan.GetString("String_Protokoll_Zeile02"), Font_16_normal, Brushes.Black, (x + (Right - x) / 2) - SizeInfoText.Width / 2, y + 220);
                 }
 
 
@@ -223,26 +220,26 @@ namespace LanmeVo
                 dummyPane.AxisChange(drawGraphs);
 
                 // GetImage renders the pane at the size just set by ReSize.
-                Bitmap GraphBitmap = new Bitmap((System.Drawing.Image)dummyPane.GetImage());
+                Bitmap GraphBitmap = new Bitmap(dummyPane.GetImage());
 
 
                 // Falls IMAGE quadratisch / horizontal / vertikal    
                 int TargetWidthGraph;
-                int TargetHeigthGraph;
+                int TargetHeightGraph;
                 int XTargetWidth;
                 int YTargetHeight;
                 
                 XTargetWidth = GraphBitmap.Width;
                 YTargetHeight = GraphBitmap.Height;
                 TargetWidthGraph = XTargetWidth;
-                TargetHeigthGraph = YTargetHeight;
+                TargetHeightGraph = YTargetHeight;
 
 
                 // A landscape chart is scaled to the full printable width with its aspect ratio
                 // kept. A 1000 x 640 image becomes 700 x 448 for a 700 pixel wide area.
                 if (XTargetWidth > YTargetHeight)   // Horizontal
                 {
-                    TargetHeigthGraph = YTargetHeight * (Right - x) / XTargetWidth;
+                    TargetHeightGraph = YTargetHeight * (Right - x) / XTargetWidth;
                     TargetWidthGraph = (Right - x);
                 }
 
@@ -251,15 +248,15 @@ namespace LanmeVo
                     // A portrait or square chart is fixed at 400 pixels high, and its width
                     // follows the ratio; a 500 x 600 image becomes 333 x 400. Nothing limits this
                     // width to the margins.
-                    TargetHeigthGraph = 400;
-                    TargetWidthGraph = TargetHeigthGraph * XTargetWidth / YTargetHeight;
+                    TargetHeightGraph = 400;
+                    TargetWidthGraph = TargetHeightGraph * XTargetWidth / YTargetHeight;
                 }
 
-                SizeF LogoDestSizeGraph = new SizeF(TargetWidthGraph, TargetHeigthGraph);
+                SizeF LogoDestSizeGraph = new SizeF(TargetWidthGraph, TargetHeightGraph);
                 int Xpos1 = x + (Right - x - TargetWidthGraph) / 2;
                 // The chart is anchored 300 pixels above the bottom margin, which leaves room for
                 // the database fields and the footer below it.
-                RectangleF destRectGraph = new RectangleF(Xpos1, Bottom - TargetHeigthGraph-300, TargetWidthGraph, TargetHeigthGraph);
+                RectangleF destRectGraph = new RectangleF(Xpos1, Bottom - TargetHeightGraph-300, TargetWidthGraph, TargetHeightGraph);
                 e.Graphics.DrawImage(GraphBitmap, destRectGraph);
 
 
@@ -287,7 +284,7 @@ namespace LanmeVo
                 // The comment is cut to 85 characters so that it fits the 100 pixel high box to
                 // the right of the fields. A null entry throws here and ends the page.
                 if (DBData[5].Length > 85)
-                    e.Graphics.DrawString((string)DBData[5].Substring(0, 85) , Font_16_normal, Brushes.Black, rectKommentar);
+                    e.Graphics.DrawString(DBData[5].Substring(0, 85) , Font_16_normal, Brushes.Black, rectKommentar);
                 else
                     e.Graphics.DrawString(DBData[5], Font_16_normal, Brushes.Black, rectKommentar);
 
@@ -302,28 +299,28 @@ namespace LanmeVo
 
                 //Footer Inhalt
                 e.Graphics.DrawString(resMan.GetString("String_Protokoll_Footer01"), Font_10_normal, Brushes.Black, x, (Bottom - 100));
-                ButtonSizeInfoText = e.Graphics.MeasureString(resMan.GetString("String_Protokoll_Footer02"), Font_10_normal);
-                e.Graphics.DrawString(resMan.GetString("String_Protokoll_Footer02"), Font_10_normal, Brushes.Black, (x + (Right - x) / 2) - ButtonSizeInfoText.Width / 2, (Bottom - 100));
-                ButtonSizeInfoText = e.Graphics.MeasureString(resMan.GetString("String_Protokoll_Footer03"), Font_10_normal);
-                e.Graphics.DrawString(resMan.GetString("String_Protokoll_Footer03"), Font_10_normal, Brushes.Black, (Right - ButtonSizeInfoText.Width), (Bottom - 100));
+                SizeInfoText = e.Graphics.MeasureString(resMan.GetString("String_Protokoll_Footer02"), Font_10_normal);
+                e.Graphics.DrawString(resMan.GetString("String_Protokoll_Footer02"), Font_10_normal, Brushes.Black, (x + (Right - x) / 2) - SizeInfoText.Width / 2, (Bottom - 100));
+                SizeInfoText = e.Graphics.MeasureString(resMan.GetString("String_Protokoll_Footer03"), Font_10_normal);
+                e.Graphics.DrawString(resMan.GetString("String_Protokoll_Footer03"), Font_10_normal, Brushes.Black, (Right - SizeInfoText.Width), (Bottom - 100));
 
                 // The print date line goes at Bottom, on the bottom margin itself and below the
                 // footer box. Its resource key follows the same CDL / LOG / other split as the
                 // header.
                 if (SelectedDBEntry.StartsWith("CDL"))
                 {
-                    ButtonSizeInfoText = e.Graphics.MeasureString((string)(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04")), Font_10_normal);
-                    e.Graphics.DrawString((string)(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04")), Font_10_normal, Brushes.Black, (x + (Right - x) / 2) - ButtonSizeInfoText.Width / 2, (Bottom));
+                    SizeInfoText = e.Graphics.MeasureString(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04"), Font_10_normal);
+                    e.Graphics.DrawString(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04"), Font_10_normal, Brushes.Black, (x + (Right - x) / 2) - SizeInfoText.Width / 2, (Bottom));
                 }
                 else if (SelectedDBEntry.StartsWith("LOG"))
                 {
-                    ButtonSizeInfoText = e.Graphics.MeasureString((string)(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04b")), Font_10_normal);
-                    e.Graphics.DrawString((string)(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04b")), Font_10_normal, Brushes.Black, (x + (Right - x) / 2) - ButtonSizeInfoText.Width / 2, (Bottom));
+                    SizeInfoText = e.Graphics.MeasureString(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04b"), Font_10_normal);
+                    e.Graphics.DrawString(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04b"), Font_10_normal, Brushes.Black, (x + (Right - x) / 2) - SizeInfoText.Width / 2, (Bottom));
                 }
                 else
                 {
-                    ButtonSizeInfoText = e.Graphics.MeasureString((string)(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04a")), Font_10_normal);
-                    e.Graphics.DrawString((string)(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04a")), Font_10_normal, Brushes.Black, (x + (Right - x) / 2) - ButtonSizeInfoText.Width / 2, (Bottom));
+                    SizeInfoText = e.Graphics.MeasureString(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04a"), Font_10_normal);
+                    e.Graphics.DrawString(DateTime.Now.ToShortDateString() + resMan.GetString("String_Protokoll_Footer04a"), Font_10_normal, Brushes.Black, (x + (Right - x) / 2) - SizeInfoText.Width / 2, (Bottom));
                 }
                 // The pen and brush are freed only on the normal path; the fonts and bitmaps are
                 // not freed here.
@@ -502,21 +499,21 @@ namespace LanmeVo
             // order of BitConverter's output (big-endian on a little-endian PC), then an LRC byte.
             // Example: 0x12345678 is sent as 12 34 56 78.
             byte[] DatumByte = BitConverter.GetBytes(uiSeconds);
-            byte[] LRC_CalcellStringBytes = new byte[DatumByte.Length + 2];
-            LRC_CalcellStringBytes[0] = C[0];
+            byte[] befehlKM410 = new byte[DatumByte.Length + 2];
+            befehlKM410[0] = C[0];
             for (int i = 1; i < DatumByte.Length + 1; i++)
             {
-                LRC_CalcellStringBytes[i] = DatumByte[DatumByte.Length - i];
+                befehlKM410[i] = DatumByte[DatumByte.Length - i];
             }
             // The LRC is computed over the whole array while its last byte is still 0, then
             // written into that last byte.
-            LRC_CalcellStringBytes[LRC_CalcellStringBytes.Length - 1] = (byte)CalcLRC(LRC_CalcellStringBytes);
+            befehlKM410[befehlKM410.Length - 1] = (byte)CalcLRC(befehlKM410);
 
             try
             {
                 if (Geraetetyp == "KM410")
                 {
-                    ElneroCOM.WriteByte2ComPort(LRC_CalcellStringBytes, 0, LRC_CalcellStringBytes.Length);
+                    ElneroCOM.WriteByte2ComPort(befehlKM410, 0, befehlKM410.Length);
                 }
                 else if (Geraetetyp == "CDL210")
                 {
@@ -585,7 +582,7 @@ namespace LanmeVo
             Application.Restart();
         }
 
-        private void niederlaendischToolStripMenuItem_Click(object sender, EventArgs e)
+        private void nederlandsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SettingsCDL210.Sprache = "nl-NL";
             SettingsCDL210.Save();
@@ -602,7 +599,7 @@ namespace LanmeVo
         /// Sends the serial number typed into the box to the detected device type and then brings
         /// back the chart view.
         /// </summary>
-        private void maskedTextBox1_DoubleClick(object sender, EventArgs e)
+        private void maskedTextBox_SerNum_DoubleClick(object sender, EventArgs e)
         {
 
             CheckGerätetyp();
@@ -688,15 +685,15 @@ namespace LanmeVo
                 // "0000000123".
                 hilf = hilf.PadLeft(10, '0');
                 byte[] BA_Seriennummer = Encoding.GetEncoding(1252).GetBytes(hilf);
-                byte[] LRC_CalcellStringBytes = new byte[BA_Seriennummer.Length + 2];
-                BA_Seriennummer.CopyTo(LRC_CalcellStringBytes, 1);
+                byte[] befehlKM410 = new byte[BA_Seriennummer.Length + 2];
+                BA_Seriennummer.CopyTo(befehlKM410, 1);
                 // Frame: command byte 0x49, ten ASCII digits, then an LRC byte over the frame
                 // while its last byte is still 0.
-                LRC_CalcellStringBytes[0] = 0x49;
-                LRC_CalcellStringBytes[LRC_CalcellStringBytes.Length - 1] = (byte)CalcLRC(LRC_CalcellStringBytes);
+                befehlKM410[0] = I[0];
+                befehlKM410[befehlKM410.Length - 1] = (byte)CalcLRC(befehlKM410);
                 try
                 {
-                    ElneroCOM.WriteByte2ComPort(LRC_CalcellStringBytes, 0, LRC_CalcellStringBytes.Length);
+                    ElneroCOM.WriteByte2ComPort(befehlKM410, 0, befehlKM410.Length);
                     System.Threading.Thread.Sleep(200);
                     hilf = ElneroCOM.getBuffer();
                 }
