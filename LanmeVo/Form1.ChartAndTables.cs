@@ -671,15 +671,15 @@ namespace LanmeVo
         {
             // A closed about box has been disposed and cannot be shown again, so a new one is
             // created. An open one is only brought to the front.
-            if (AB.IsDisposed)
+            if (AboutBox.IsDisposed)
             {
-                AB = new AboutBox1();
+                AboutBox = new AboutBox1();
             }
             else
             {
-                AB.Activate();
+                AboutBox.Activate();
             }
-            AB.Show();
+            AboutBox.Show();
         }
         private void updateToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -107,7 +107,6 @@ namespace LanmeVo
 
             if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
-                string file = saveFileDialog1.FileName;
                 try
                 {
                     // FileMode.Create truncates an existing file; overwriting was already
@@ -221,10 +220,10 @@ namespace LanmeVo
                             }
                             if (tabelleLOG220)
                             {
-                                double Text = sql_reader.GetDouble(sql_reader.GetOrdinal("TLext"));
+                                double TLext = sql_reader.GetDouble(sql_reader.GetOrdinal("TLext"));
                                 if (TempInFahrenheit)
-                                    Text = Math.Round(((Text * 1.8) + 32.0), 1);
-                                sw.WriteLine(messwert_nr.ToString().PadLeft(5, ' ') + CSV + zeitstempel.ToShortDateString() + CSV + zeitstempel.ToLongTimeString() + CSV + temp.ToString("F1") + CSV + relhum.ToString("F1") + CSV + dewpoint.ToString("F1") + CSV + Text.ToString("F1"));
+                                    TLext = Math.Round(((TLext * 1.8) + 32.0), 1);
+                                sw.WriteLine(messwert_nr.ToString().PadLeft(5, ' ') + CSV + zeitstempel.ToShortDateString() + CSV + zeitstempel.ToLongTimeString() + CSV + temp.ToString("F1") + CSV + relhum.ToString("F1") + CSV + dewpoint.ToString("F1") + CSV + TLext.ToString("F1"));
                             }
 
                             messwert_nr++;
@@ -296,7 +295,6 @@ namespace LanmeVo
             // This save dialog opens even if the open dialog was cancelled or the scan failed.
             if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
-                string file = saveFileDialog1.FileName;
                 try
                 {
                     fs = new FileStream(saveFileDialog1.FileName, FileMode.Create, FileAccess.Write, FileShare.Read);
@@ -427,7 +425,6 @@ namespace LanmeVo
 
             if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
-                string file = saveFileDialog1.FileName;
                 try
                 {
                     string SourceFile = GetUserDataPath() + "\\LanmeVo.db";

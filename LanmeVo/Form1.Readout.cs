@@ -394,16 +394,16 @@ namespace LanmeVo
                         // since 2000-01-01 00:00. For example, "0001" + "5180" = 0x15180 = 86400
                         // s, which is 2000-01-02 00:00. The low word is padded to four digits.
                         string hex = CDL210_M[4] + CDL210_M[5].PadLeft(4, '0');
-                        int integer = int.Parse(hex, System.Globalization.NumberStyles.HexNumber);
+                        int Sekunden = int.Parse(hex, System.Globalization.NumberStyles.HexNumber);
                         DateTime start = new DateTime(2000, 1, 1);
-                        TimeSpan span = TimeSpan.FromSeconds(integer);
+                        TimeSpan span = TimeSpan.FromSeconds(Sekunden);
                         CDL210_Startzeit_DB = start + span;
                         label_Startzeit.Text = resMan.GetString("String_Code_Label_Startzeit");
                         label_Startzeit_Value.Text = CDL210_Startzeit_DB.ToString();
                         // The stop time is the timestamp of the last point, (n - 1) * rate after
                         // the start. For example, 100 points at 60 s give 5940 s, which is 1 h 39
                         // min after the start.
-                        span = TimeSpan.FromSeconds((double)((CDL210_Messpunkte_DB - 1) * CDL210_Lograte_DB));
+                        span = TimeSpan.FromSeconds((CDL210_Messpunkte_DB - 1) * CDL210_Lograte_DB);
                         CDL210_Stoppzeit_DB = CDL210_Startzeit_DB + span;
                         label_Stoppzeit.Text = resMan.GetString("String_Code_Label_Stoppzeit");
                         label_Stoppzeit_Value.Text = CDL210_Stoppzeit_DB.ToString();
@@ -530,8 +530,8 @@ namespace LanmeVo
                                     // Timestamps are computed from the start time and the point
                                     // index, not read from the line. Point k is at start + k *
                                     // rate seconds.
-                                    TimeSpan lograteInSeconds = new TimeSpan(0, 0, (count * (int)CDL210_Lograte_DB));
-                                    Buffer_Zeit.Add(CDL210_Startzeit_DB + lograteInSeconds);
+                                    TimeSpan Abstand = new TimeSpan(0, 0, (count * CDL210_Lograte_DB));
+                                    Buffer_Zeit.Add(CDL210_Startzeit_DB + Abstand);
                                     count++;
                                 }
                                 listBox1.Items.Add(logpointer + " : " + zeilen[logpointer]);
@@ -747,13 +747,13 @@ namespace LanmeVo
                         // leading zeros do not shift field 4. For example, "0001" + "51" gives
                         // "00010051" instead of "000151".
                         string hex = CDL210_M[4] + CDL210_M[5].PadLeft(4, '0');
-                        int integer = int.Parse(hex, System.Globalization.NumberStyles.HexNumber);
+                        int Sekunden = int.Parse(hex, System.Globalization.NumberStyles.HexNumber);
                         DateTime start = new DateTime(2000, 1, 1);
-                        TimeSpan span = TimeSpan.FromSeconds(integer);
+                        TimeSpan span = TimeSpan.FromSeconds(Sekunden);
                         CDL210_Startzeit_DB = start + span;
                         label_Startzeit.Text = resMan.GetString("String_Code_Label_Startzeit");
                         label_Startzeit_Value.Text = CDL210_Startzeit_DB.ToString();
-                        span = TimeSpan.FromSeconds((double)((CDL210_Messpunkte_DB - 1) * CDL210_Lograte_DB));
+                        span = TimeSpan.FromSeconds((CDL210_Messpunkte_DB - 1) * CDL210_Lograte_DB);
                         CDL210_Stoppzeit_DB = CDL210_Startzeit_DB + span;
                         label_Stoppzeit.Text = resMan.GetString("String_Code_Label_Stoppzeit");
                         label_Stoppzeit_Value.Text = CDL210_Stoppzeit_DB.ToString();
@@ -872,8 +872,8 @@ namespace LanmeVo
                                         Buffer_TLext.Add(tmpWert);
                                     }
                                     else Buffer_TLext.Add(0);
-                                    TimeSpan lograteInSeconds = new TimeSpan(0, 0, (count * (int)CDL210_Lograte_DB));
-                                    Buffer_Zeit.Add(CDL210_Startzeit_DB + lograteInSeconds);
+                                    TimeSpan Abstand = new TimeSpan(0, 0, (count * CDL210_Lograte_DB));
+                                    Buffer_Zeit.Add(CDL210_Startzeit_DB + Abstand);
                                     count++;
                                 }
                                 listBox1.Items.Add(logpointer + " : " + zeilen[logpointer]);

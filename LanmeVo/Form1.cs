@@ -31,7 +31,7 @@ namespace LanmeVo
 
         private System.Resources.ResourceManager resMan;
         private System.Resources.ResourceManager resManPicture;
-        private AboutBox1 AB;
+        private AboutBox1 AboutBox;
         private FileStream fs;
         private string dbLocation;
         private System.Windows.Forms.ToolStripMenuItem[] comPort;
@@ -328,7 +328,7 @@ namespace LanmeVo
             // resMan.
             resManPicture = new System.Resources.ResourceManager("LanmeVo.Properties.Resources", this.GetType().Assembly);
             ElneroCOM = new ValneNix.ValneNix();
-            AB = new AboutBox1();
+            AboutBox = new AboutBox1();
             ProxyServer = new Proxyserver();
             FirmenLogo = new Firmenlogo_de_DE();
             LogratenRechner = new LogratenRechner();
