@@ -62,7 +62,7 @@ namespace LanmeVo
                 dataTable1_FirmenLogo.Rows.Clear();
                 // Row order is the storage layout: row 0 is the company, then address, postcode,
                 // city, phone, fax, e-mail and web (row 7). The read below and the save in
-                // button1_Click rely on the same order.
+                // button_speichern_Click rely on the same order.
                 this.dataTable1_FirmenLogo.Rows.Add(new object[] { resMan.GetString("String_Code_Logo_01_Firma") });
                 this.dataTable1_FirmenLogo.Rows.Add(new object[] { resMan.GetString("String_Code_Logo_02_Adresse") });
                 this.dataTable1_FirmenLogo.Rows.Add(new object[] { resMan.GetString("String_Code_Logo_03_PLZ") });
@@ -96,10 +96,10 @@ namespace LanmeVo
         }
 
         /// <summary>
-        /// Handler of button_speichern. Clearing first makes the saved file hold exactly the eight
+        /// Clearing first makes the saved file hold exactly the eight
         /// current field values. A failure is shown to the user.
         /// </summary>
-        private void button1_Click(object sender, System.EventArgs e)
+        private void button_speichern_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -122,9 +122,9 @@ namespace LanmeVo
         }
 
         /// <summary>
-        /// Handler of button_schliessen. Closes without saving, so unsaved edits are lost.
+        /// Closes without saving, so unsaved edits are lost.
         /// </summary>
-        private void button2_Click(object sender, System.EventArgs e)
+        private void button_schliessen_Click(object sender, System.EventArgs e)
         {
             this.Close();
         }
@@ -348,14 +348,14 @@ namespace LanmeVo
             resources.ApplyResources(this.button_speichern, "button_speichern");
             this.button_speichern.Name = "button_speichern";
             this.button_speichern.UseVisualStyleBackColor = true;
-            this.button_speichern.Click += new System.EventHandler(this.button1_Click);
+            this.button_speichern.Click += new System.EventHandler(this.button_speichern_Click);
             // 
             // button_schliessen
             // 
             resources.ApplyResources(this.button_schliessen, "button_schliessen");
             this.button_schliessen.Name = "button_schliessen";
             this.button_schliessen.UseVisualStyleBackColor = true;
-            this.button_schliessen.Click += new System.EventHandler(this.button2_Click);
+            this.button_schliessen.Click += new System.EventHandler(this.button_schliessen_Click);
             // 
             // dataSet_FirmenLogo
             // 
