@@ -119,7 +119,7 @@ namespace LanmeVo
             resources.ApplyResources(this.button_OK, "button_OK");
             this.button_OK.Name = "button_OK";
             this.button_OK.UseVisualStyleBackColor = true;
-            this.button_OK.Click += new System.EventHandler(this.button1_Click);
+            this.button_OK.Click += new System.EventHandler(this.button_OK_Click);
             // 
             // Proxyserver
             // 

@@ -162,7 +162,7 @@ namespace LanmeVo
             SettingsCDL210.Reload();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void button_OK_Click(object sender, EventArgs e)
         {
             CheckIPFormat();
             if (checkBox_Proxy.Checked && !IPformatOK)
