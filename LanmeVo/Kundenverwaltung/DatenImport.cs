@@ -195,7 +195,7 @@ namespace Kundenverwaltung
         {
             try
             {
-		int I = 0;
+		int AnzahlGleiche = 0;
                 
 		// Unqualified table names refer to the target. The source is reached through the DBImport
 		// prefix.
@@ -210,8 +210,8 @@ namespace Kundenverwaltung
 		foreach (DataGridViewRow row in dataGridView1.Rows)
 		{
 		    // An unchecked cell may hold null, which converts to false.
-		    bool yolo = Convert.ToBoolean(row.Cells[0].Value);
-		    if(yolo == true)
+		    bool markiert = Convert.ToBoolean(row.Cells[0].Value);
+		    if(markiert == true)
 	   	    {
 			// Clearing also drops @DBQuelle. @TableID is the only parameter the following
 			// statements use.
@@ -220,39 +220,38 @@ namespace Kundenverwaltung
 
 			sql_command.CommandText = "SELECT COUNT(KundenID) FROM Kunden";
 			
-			// F starts as the next free ID: 1 for an empty table, otherwise MAX+1, e.g. IDs 1, 2,
+			// ZielKundenID starts as the next free ID: 1 for an empty table, otherwise MAX+1, e.g. IDs 1, 2,
 			// 7 give 8.
-			int D = Convert.ToInt32(sql_command.ExecuteScalar());
-			int F = 1;
+			int AnzahlKunden = Convert.ToInt32(sql_command.ExecuteScalar());
+			int ZielKundenID = 1;
 
-			if(D > 0)
+			if(AnzahlKunden > 0)
 			{
 		            sql_command.CommandText = "SELECT MAX(KundenID) FROM Kunden";
-			    F = Convert.ToInt32(sql_command.ExecuteScalar()) + 1;		            
+			    ZielKundenID = Convert.ToInt32(sql_command.ExecuteScalar()) + 1;		            
 			}
 		        
 			sql_command.CommandText = "SELECT KundenID FROM DBImport.Messungen WHERE TableID=@TableID";
-			// G is the series' customer ID in the source.
-			int G = Convert.ToInt32(sql_command.ExecuteScalar()); 
+			int QuellKundenID = Convert.ToInt32(sql_command.ExecuteScalar()); 
 
 			// Counts target customers equal to the source customer in ten fields. KundenLand and
 			// Messung are not compared.
 			sql_command.CommandText = "SELECT COUNT(*) FROM Kunden WHERE KundenNummer = (SELECT IK.KundenNummer FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenName = (SELECT IK.KundenName FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenVorname = (SELECT IK.KundenVorname FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenAdresse = (SELECT IK.KundenAdresse FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenPLZ = (SELECT IK.KundenPLZ FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenOrt = (SELECT IK.KundenOrt FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenTel = (SELECT IK.KundenTel FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenFax = (SELECT IK.KundenFax FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenEmail = (SELECT IK.KundenEmail FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenWebsite = (SELECT IK.KundenWebsite FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID)";
 
-			I = Convert.ToInt32(sql_command.ExecuteScalar());
-			if(I == 0)
+			AnzahlGleiche = Convert.ToInt32(sql_command.ExecuteScalar());
+			if(AnzahlGleiche == 0)
 			{
 			    // With no match, the source customer is copied, and the INTEGER PRIMARY KEY
 			    // assigns it a new ID.
-			    sql_command.CommandText = "INSERT INTO Kunden (KundenNummer, KundenName, KundenVorname, KundenAdresse, KundenPLZ, KundenOrt, KundenLand, KundenTel, KundenFax, KundenEmail, KundenWebsite, Messung) SELECT KundenNummer, KundenName, KundenVorname, KundenAdresse, KundenPLZ, KundenOrt, KundenLand, KundenTel, KundenFax, KundenEmail, KundenWebsite, Messung FROM DBImport.Kunden WHERE KundenID='"+ G + "'";
+			    sql_command.CommandText = "INSERT INTO Kunden (KundenNummer, KundenName, KundenVorname, KundenAdresse, KundenPLZ, KundenOrt, KundenLand, KundenTel, KundenFax, KundenEmail, KundenWebsite, Messung) SELECT KundenNummer, KundenName, KundenVorname, KundenAdresse, KundenPLZ, KundenOrt, KundenLand, KundenTel, KundenFax, KundenEmail, KundenWebsite, Messung FROM DBImport.Kunden WHERE KundenID='"+ QuellKundenID + "'";
 			    sql_command.ExecuteNonQuery();
 
-			    // F takes the ID just assigned to the copied customer.
+			    // ZielKundenID takes the ID just assigned to the copied customer.
 			    sql_command.CommandText = "SELECT last_insert_rowid() AS KundenID";
 			}
 			else
 			{
-			    // With a match, F becomes that customer's ID. If several match, the last row read
+			    // With a match, ZielKundenID becomes that customer's ID. If several match, the last row read
 			    // wins.
 			    sql_command.CommandText = "SELECT KundenID FROM Kunden WHERE KundenNummer = (SELECT IK.KundenNummer FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenName = (SELECT IK.KundenName FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenVorname = (SELECT IK.KundenVorname FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenAdresse = (SELECT IK.KundenAdresse FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenPLZ = (SELECT IK.KundenPLZ FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenOrt = (SELECT IK.KundenOrt FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenTel = (SELECT IK.KundenTel FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenFax = (SELECT IK.KundenFax FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenEmail = (SELECT IK.KundenEmail FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID) AND KundenWebsite = (SELECT IK.KundenWebsite FROM DBImport.Kunden IK INNER JOIN DBImport.Messungen IM ON IK.KundenID = IM.KundenID WHERE TableID=@TableID)";
 			    
@@ -260,7 +259,7 @@ namespace Kundenverwaltung
 			    sql_reader = sql_command.ExecuteReader();
 			    while (sql_reader.Read())
 			    {
-				F = sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"));
+				ZielKundenID = sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"));
 			    }
 			    sql_reader.Close();
 			    
@@ -321,8 +320,8 @@ namespace Kundenverwaltung
 				    sql_command.ExecuteNonQuery();
 
 				    // The copied entry still carries the source KundenID. It is repointed to the
-				    // target customer F.
-				    sql_command.CommandText = "UPDATE Messungen SET KundenID='" + F + "' WHERE TableID=@TableID";
+				    // target customer ZielKundenID.
+				    sql_command.CommandText = "UPDATE Messungen SET KundenID='" + ZielKundenID + "' WHERE TableID=@TableID";
 				    sql_command.ExecuteNonQuery();
 				}
 			    }
@@ -343,11 +342,11 @@ namespace Kundenverwaltung
 				sql_command.ExecuteNonQuery();
 
 
-				// As above, the source KundenID copied here is replaced by F next.
+				// As above, the source KundenID copied here is replaced by ZielKundenID next.
 				sql_command.CommandText = "INSERT INTO Messungen (KundenID, TableID, TableName, Version, Lograte, Messpunkte, SerNum, Bemerkung) SELECT KundenID, TableID, TableName, Version, Lograte, Messpunkte, SerNum, Bemerkung FROM DBImport.Messungen WHERE TableID=@TableID";
 				sql_command.ExecuteNonQuery();
 
-				sql_command.CommandText = "UPDATE Messungen SET KundenID='" + F + "' WHERE TableID=@TableID";
+				sql_command.CommandText = "UPDATE Messungen SET KundenID='" + ZielKundenID + "' WHERE TableID=@TableID";
 				sql_command.ExecuteNonQuery();
 			    }
 			    Transaktion.Commit();
