@@ -144,7 +144,7 @@ namespace LanmeVo
             0,
             0,
             0});
-            this.numericUpDown_Stufe4.ValueChanged += new System.EventHandler(this.numericUpDown_Stufe1_ValueChanged);
+            this.numericUpDown_Stufe4.ValueChanged += new System.EventHandler(this.numericUpDown_Stufe_ValueChanged);
             // 
             // numericUpDown_Stufe3
             // 
@@ -166,7 +166,7 @@ namespace LanmeVo
             0,
             0,
             0});
-            this.numericUpDown_Stufe3.ValueChanged += new System.EventHandler(this.numericUpDown_Stufe1_ValueChanged);
+            this.numericUpDown_Stufe3.ValueChanged += new System.EventHandler(this.numericUpDown_Stufe_ValueChanged);
             // 
             // numericUpDown_Stufe2
             // 
@@ -188,7 +188,7 @@ namespace LanmeVo
             0,
             0,
             0});
-            this.numericUpDown_Stufe2.ValueChanged += new System.EventHandler(this.numericUpDown_Stufe1_ValueChanged);
+            this.numericUpDown_Stufe2.ValueChanged += new System.EventHandler(this.numericUpDown_Stufe_ValueChanged);
             // 
             // numericUpDown_Stufe1
             // 
@@ -210,7 +210,7 @@ namespace LanmeVo
             0,
             0,
             0});
-            this.numericUpDown_Stufe1.ValueChanged += new System.EventHandler(this.numericUpDown_Stufe1_ValueChanged);
+            this.numericUpDown_Stufe1.ValueChanged += new System.EventHandler(this.numericUpDown_Stufe_ValueChanged);
             // 
             // radioButton2
             // 

@@ -122,10 +122,10 @@ namespace LanmeVo
             // setting level 1 in custom mode would fire the handler while levels 2 and 3 still
             // show the guideline values, and those would overwrite CO2GW2_temp and CO2GW3_temp
             // before they are restored.
-            numericUpDown_Stufe1.ValueChanged -= numericUpDown_Stufe1_ValueChanged;
-            numericUpDown_Stufe2.ValueChanged -= numericUpDown_Stufe1_ValueChanged;
-            numericUpDown_Stufe3.ValueChanged -= numericUpDown_Stufe1_ValueChanged;
-            numericUpDown_Stufe4.ValueChanged -= numericUpDown_Stufe1_ValueChanged;
+            numericUpDown_Stufe1.ValueChanged -= numericUpDown_Stufe_ValueChanged;
+            numericUpDown_Stufe2.ValueChanged -= numericUpDown_Stufe_ValueChanged;
+            numericUpDown_Stufe3.ValueChanged -= numericUpDown_Stufe_ValueChanged;
+            numericUpDown_Stufe4.ValueChanged -= numericUpDown_Stufe_ValueChanged;
 
             if (radioButton1.Checked == true)
             {
@@ -174,13 +174,13 @@ namespace LanmeVo
 
             // The order of reattaching does not matter, because each box receives the same single
             // handler.
-            numericUpDown_Stufe4.ValueChanged += numericUpDown_Stufe1_ValueChanged;
-            numericUpDown_Stufe3.ValueChanged += numericUpDown_Stufe1_ValueChanged;
-            numericUpDown_Stufe2.ValueChanged += numericUpDown_Stufe1_ValueChanged;
-            numericUpDown_Stufe1.ValueChanged += numericUpDown_Stufe1_ValueChanged;
+            numericUpDown_Stufe4.ValueChanged += numericUpDown_Stufe_ValueChanged;
+            numericUpDown_Stufe3.ValueChanged += numericUpDown_Stufe_ValueChanged;
+            numericUpDown_Stufe2.ValueChanged += numericUpDown_Stufe_ValueChanged;
+            numericUpDown_Stufe1.ValueChanged += numericUpDown_Stufe_ValueChanged;
         }
 
-        private void numericUpDown_Stufe1_ValueChanged(object sender, EventArgs e)
+        private void numericUpDown_Stufe_ValueChanged(object sender, EventArgs e)
         {
             // Only custom mode copies the boxes into the temp fields, so the guideline values
             // never overwrite the user's own limits.
