@@ -141,8 +141,7 @@ namespace LanmeVo
 
             // Reload rereads the persisted settings, so a language changed elsewhere and saved is
             // picked up here.
-            String sprache = SettingsCDL210.Sprache;
-            switch (sprache)
+            switch (SettingsCDL210.Sprache)
             {
                 case "de-DE":
                     // Changes the UI culture of the whole current thread, not only this form,
