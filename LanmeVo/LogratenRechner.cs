@@ -26,7 +26,7 @@ namespace LanmeVo
 
             InitializeComponent();
             this.SelectLanguage();
-            this.Text = resMan.GetString("String_Code_Name_Raumklima"); ;
+            this.Text = resMan.GetString("String_Code_Name_Raumklima");
             this.groupBox_lograte.Text = resMan.GetString("String_Code_Logratenrechner_groupbox");
             this.label_Startdatum.Text = resMan.GetString("String_Code_Logratenrechner_Start");
             this.label_Lograte.Text = resMan.GetString("String_Code_Logratenrechner_Lograte");
