@@ -147,14 +147,14 @@ namespace LanmeVo {
 
 				int i = 0;
 
-				foreach (string Test in TableNames){
+				foreach (string Tabelle in TableNames){
 					try {
 
-						KundeMessung[0, i] = Test;
+						KundeMessung[0, i] = Tabelle;
 
 						sql_command.CommandText = "SELECT * FROM Messungen WHERE TableID=@TableID";
 						sql_command.Parameters.Clear();
-						sql_command.Parameters.AddWithValue("@TableID", Test);
+						sql_command.Parameters.AddWithValue("@TableID", Tabelle);
 
 						sql_reader = sql_command.ExecuteReader();
 
@@ -379,9 +379,9 @@ namespace LanmeVo {
 		#region Contextmenü Datensatz Kunden geben oder abnehmen
 		private void contextMenuStrip_Logvorgänge_Opening(object sender, System.ComponentModel.CancelEventArgs e) {
 
-			string s = "";
-			string s2 = "";
-            string s3 = "0";
+			string Vorname = "";
+			string Kundenname = "";
+            string KundeDerMessung = "0";
             // Detached while the list is refilled and preselected, so that setting SelectedIndex
             // does not write a customer assignment.
             toolStripComboBox_Kunden.SelectedIndexChanged -= new System.EventHandler(this.toolStripComboBox_Kunden_SelectedIndexChanged);
@@ -399,12 +399,12 @@ namespace LanmeVo {
 				sql_reader = sql_command.ExecuteReader();
 
 				while (sql_reader.Read()) {
-					s = "";
-					s2 = sql_reader.GetString(sql_reader.GetOrdinal("KundenName"));
-					if (sql_reader["KundenVorname"].ToString() != "") s = sql_reader.GetString(sql_reader.GetOrdinal("KundenVorname"));
-					if (s != "") s2 = s2 + ", " + s;
+					Vorname = "";
+					Kundenname = sql_reader.GetString(sql_reader.GetOrdinal("KundenName"));
+					if (sql_reader["KundenVorname"].ToString() != "") Vorname = sql_reader.GetString(sql_reader.GetOrdinal("KundenVorname"));
+					if (Vorname != "") Kundenname = Kundenname + ", " + Vorname;
 
-					toolStripComboBox_Kunden.Items.Add(new ComboItem(s2, sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"))));
+					toolStripComboBox_Kunden.Items.Add(new ComboItem(Kundenname, sql_reader.GetInt32(sql_reader.GetOrdinal("KundenID"))));
 				}
 
 				sql_reader.Close();
@@ -416,10 +416,10 @@ namespace LanmeVo {
 				sql_reader = sql_command.ExecuteReader();
 
 				while (sql_reader.Read()) {
-					// If several rows match, the last one wins. With no match, s3 stays "0" and no
+					// If several rows match, the last one wins. With no match, KundeDerMessung stays "0" and no
 					// entry is preselected unless a customer displays as "0".
-					s3 = sql_reader.GetString(sql_reader.GetOrdinal("KundenName"));
-					if (sql_reader["KundenVorname"].ToString() != "") s3 = s3 + ", " + sql_reader.GetString(sql_reader.GetOrdinal("KundenVorname"));
+					KundeDerMessung = sql_reader.GetString(sql_reader.GetOrdinal("KundenName"));
+					if (sql_reader["KundenVorname"].ToString() != "") KundeDerMessung = KundeDerMessung + ", " + sql_reader.GetString(sql_reader.GetOrdinal("KundenVorname"));
 				}
 				sql_reader.Close();
 
@@ -429,7 +429,7 @@ namespace LanmeVo {
 					i++;
 					// Matches by display text, so two customers with the same name resolve to the
 					// first one.
-					if (check.ToString() == s3) {
+					if (check.ToString() == KundeDerMessung) {
 						toolStripComboBox_Kunden.SelectedIndex = i;
 						break;
 					}
