@@ -448,15 +448,15 @@ namespace LanmeVo
                 {
                     // The CDL210 takes the log rate as ASCII text ending in CR; the reply read
                     // after 300 ms is not checked.
-                    string SS = "S " + Lograte.ToString() + "\r";
-                    byte[] data = Encoding.GetEncoding(1252).GetBytes(SS);
+                    string cmd = "S " + Lograte.ToString() + "\r";
+                    byte[] data = Encoding.GetEncoding(1252).GetBytes(cmd);
 
                     try
                     {
                         ElneroCOM.WriteByte2ComPort(data, 0, data.Length);             //Lograte
 
                         Thread.Sleep(300);
-                        SS = ElneroCOM.getBuffer();
+                        cmd = ElneroCOM.getBuffer();
                     }
                     catch (Exception ex)
                     {
@@ -482,7 +482,7 @@ namespace LanmeVo
                     {
                         ElneroCOM.WriteByte2ComPort(IntervallLog, 0, IntervallLog.Length);
                         Thread.Sleep(300);
-                        byte[] Rueckantwort = Encoding.GetEncoding(1252).GetBytes(ElneroCOM.getBuffer());
+                        ElneroCOM.getBuffer();
                     }
                     catch (Exception ex)
                     {

@@ -625,12 +625,11 @@ namespace LanmeVo
                         bef[0] = Q[0];
                         bef[1] = CR[0];        // CR
                         bef[2] = LF[0];        // LF
-                        string[] werte = new string[4];
                         try
                         {
                             ElneroCOM.WriteByte2ComPort(bef, 0, bef.Length);
                             System.Threading.Thread.Sleep(300);
-                            string text = ElneroCOM.getBuffer();
+                            ElneroCOM.getBuffer();
                         }
                         catch
                         {
