@@ -181,22 +181,22 @@ namespace LanmeVo
                     // four coloured 100 pixel boxes packed against the right margin, 105 pixels
                     // apart. Its labels come from the form, so they print in the current interface
                     // language.
-                    Rectangle ellipseAussen12 = new Rectangle(x, y + 710-10, 90, 16);
-                    e.Graphics.DrawString(label_GW_Co2Level.Text, Font_12_normal, Brushes.Black, ellipseAussen12);
-                    Rectangle ellipseAussen13 = new Rectangle(Right - 530, y + 710-10, 100, 16);
-                    e.Graphics.DrawString(label_GW_Norm.Text, Font_12_normal, Brushes.Black, ellipseAussen13);
-                    Rectangle ellipseAussen = new Rectangle(Right - 415, y + 710 - 10, 100, 16);
-                    e.Graphics.FillRectangle(Brushes.LightGreen, ellipseAussen);
-                    e.Graphics.DrawString(label_GW1.Text, Font_12_normal, Brushes.Black, ellipseAussen);
-                    Rectangle ellipseAussen1 = new Rectangle(Right - 310, y + 710 - 10, 100, 16);
-                    e.Graphics.FillRectangle(Brushes.Gold, ellipseAussen1);
-                    e.Graphics.DrawString(label_GW2.Text, Font_12_normal, Brushes.Black, ellipseAussen1);
-                    Rectangle ellipseAussen2 = new Rectangle(Right - 205, y + 710 - 10, 100, 16);
-                    e.Graphics.FillRectangle(Brushes.Orange, ellipseAussen2);
-                    e.Graphics.DrawString(label_GW3.Text, Font_12_normal, Brushes.Black, ellipseAussen2);
-                    Rectangle ellipseAussen3 = new Rectangle(Right - 100, y + 710 - 10, 100, 16);
-                    e.Graphics.FillRectangle(Brushes.LightCoral, ellipseAussen3);
-                    e.Graphics.DrawString(label_GW4.Text, Font_12_normal, Brushes.Black, ellipseAussen3);
+                    Rectangle rectGW_Co2Level = new Rectangle(x, y + 710-10, 90, 16);
+                    e.Graphics.DrawString(label_GW_Co2Level.Text, Font_12_normal, Brushes.Black, rectGW_Co2Level);
+                    Rectangle rectGW_Norm = new Rectangle(Right - 530, y + 710-10, 100, 16);
+                    e.Graphics.DrawString(label_GW_Norm.Text, Font_12_normal, Brushes.Black, rectGW_Norm);
+                    Rectangle rectGW1 = new Rectangle(Right - 415, y + 710 - 10, 100, 16);
+                    e.Graphics.FillRectangle(Brushes.LightGreen, rectGW1);
+                    e.Graphics.DrawString(label_GW1.Text, Font_12_normal, Brushes.Black, rectGW1);
+                    Rectangle rectGW2 = new Rectangle(Right - 310, y + 710 - 10, 100, 16);
+                    e.Graphics.FillRectangle(Brushes.Gold, rectGW2);
+                    e.Graphics.DrawString(label_GW2.Text, Font_12_normal, Brushes.Black, rectGW2);
+                    Rectangle rectGW3 = new Rectangle(Right - 205, y + 710 - 10, 100, 16);
+                    e.Graphics.FillRectangle(Brushes.Orange, rectGW3);
+                    e.Graphics.DrawString(label_GW3.Text, Font_12_normal, Brushes.Black, rectGW3);
+                    Rectangle rectGW4 = new Rectangle(Right - 100, y + 710 - 10, 100, 16);
+                    e.Graphics.FillRectangle(Brushes.LightCoral, rectGW4);
+                    e.Graphics.DrawString(label_GW4.Text, Font_12_normal, Brushes.Black, rectGW4);
                 }
 
 
